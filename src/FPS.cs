@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class FPS : MonoBehaviour {
+	
+	float timeA;
+ 
+	public int fps;
+	public int lastFPS;
+	public GUIStyle textStyle ;
+	
+	void Start () {
+		timeA = Time.timeSinceLevelLoad;
+		DontDestroyOnLoad (this);
+	}
+	void Update () {
+		if (Time.timeSinceLevelLoad - timeA <= 1) {
+			fps++;
+		} else {
+			lastFPS = fps+1;
+			timeA = Time.timeSinceLevelLoad;
+			fps = 0;
+		}
+	}
+	void OnGUI(){
+		GUI.Label (new Rect (Screen.width / 2, Screen.height / 2, 30, 30), string.Empty + lastFPS,textStyle);
+	}
+}

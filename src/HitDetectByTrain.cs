@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+public class HitDetectByTrain : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () 
+	{
+		
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		
+	}
+	void OnCollisionEnter(Collision coll)
+	{
+		// Any collision with an object whose root is named "MyTrain" reloads the current scene.
+		if(coll.transform.root.name == "MyTrain")
+		{
+			SceneManager.LoadScene(SceneManager.GetActiveScene().name);
+		}
+	}
+}

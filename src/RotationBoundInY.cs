@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class RotationBoundInY : MonoBehaviour {
+
+	private Vector3 _rotation;
+
+	public float minY;
+	public float maxY;
+
+	// Use this for initialization
+	void Start () 
+	{
+		_rotation = transform.localEulerAngles;
+	}
+	
+	void LateUpdate () 
+	{
+		// x and z keep their starting values, clamped to ±8 degrees. Only y follows the transform
+		// each frame.
+		_rotation.x = Mathf.Clamp(_rotation.x,-8,8);
+		_rotation.y = transform.localEulerAngles.y;
+		_rotation.z = Mathf.Clamp(_rotation.z,-8,8);
+
+		transform.localEulerAngles = _rotation;
+	}
+}

@@ -1,0 +1,117 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System.Collections.Generic;
+
+namespace ZenFulcrum.Track
+{
+	public class ControllSpeed : MonoBehaviour 
+	{
+		public List<Track> _allTrack;
+		public Slider _mySlider;
+		public float _value;
+    public float lastValue;
+    public List<TrackCart> _allTrackCart;
+		public float _decreaseRate;
+		public bool _stop;
+		public float _speedIncreaseRate;
+		public Text _SpeedText;
+		public Text _ForceText;
+		public Text _AccText;
+
+		public Vector3 acc;
+		public Vector3 Velo;
+		public Vector3 LastVelo;
+		private Rigidbody rrb;
+		public float _temp;
+		public float force;
+	    public float t;
+		public int SelectedTrain;
+		// Use this for initialization
+		void Start () 
+		{
+			SelectedTrain = 1;
+			_speedIncreaseRate = 0.5f;
+			_value = _mySlider.value;
+			_stop = false;
+			_decreaseRate = 2f;
+			// Only the first cart's rigidbody drives the force and the readouts. An empty
+			// _allTrackCart throws here.
+			rrb = _allTrackCart[0].GetComponent<Rigidbody>();
+		}
+		
+		// Update is called once per frame
+		void Update () 
+		{
+			_value = _mySlider.value;
+			switch (SelectedTrain)
+			{
+				case 1:
+				{	
+					Vector3 sped = rrb.velocity;
+					// Only train 1 is driven, and cases 2 to 5 do nothing. Force is added every
+					// frame while speed is below the slider value.
+					if(sped.magnitude < _value)
+					{
+						AppliedForce();
+					}
+				}
+				break;
+
+				case 2:
+				break;
+				
+				case 3:
+				break;
+
+				case 4:
+				break;
+
+				case 5:
+				break;
+			}
+			
+			_SpeedText.text = "Velo : "+rrb.velocity.magnitude.ToString("0");
+
+			// Velocity change since the previous Update divided by fixedDeltaTime, for example a
+			// change of 0.5 over 0.02 gives 25.
+			acc = (rrb.velocity-LastVelo) / Time.fixedDeltaTime;
+			LastVelo = rrb.velocity;
+			
+			_temp = acc.magnitude;
+			// Mass times acceleration, for example mass 1000 at 25 gives 25000.
+			force = (acc * rrb.mass).magnitude;
+			_ForceText.text = "Force : "+force.ToString("0");
+			_AccText.text = "Acc : "+_temp.ToString("0");
+		}
+
+		public void SpeedManage()
+		{
+			if(_allTrack[0].acceleration.targetSpeed < _value)
+			{
+				foreach (var item in _allTrack) 
+				{
+					// Raises every track's target by _speedIncreaseRate per second (0.5 by
+					// default) while the first track is below the slider.
+					item.acceleration.targetSpeed += Time.deltaTime * _speedIncreaseRate;
+				}
+				
+			}
+		}
+
+		public void SpeedManage1()
+		{
+			foreach (var item in _allTrackCart) 
+			{	
+                   item.GetComponent<Rigidbody>().velocity =
+                   item.GetComponent<Rigidbody>().velocity.normalized * _value * _speedIncreaseRate;
+			}
+		}
+		public void AppliedForce()
+		{
+			// t only grows here, so each impulse gets larger with total time spent below target.
+			// After 2 seconds each frame adds 2 along world forward, whatever the heading.
+			t+= Time.deltaTime;
+			rrb.AddForce(Vector3.forward * t,ForceMode.Impulse);
+		}
+	}
+}
