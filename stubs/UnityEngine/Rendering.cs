@@ -1,0 +1,69 @@
+// Stand-in for Unity's renderer, sound card and web requests, plain: nothing is drawn or heard.
+// Camera.main is the enabled camera tagged MainCamera; AudioSource keeps its playing state.
+using System.Linq;
+
+namespace UnityEngine {
+  public class Camera : Behaviour {
+    public static Camera main {
+      get { return Engine.objects.Where(g => g.tag == "MainCamera" && g.activeInHierarchy).Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled); }
+    }
+    public Vector3 ScreenToViewportPoint(Vector3 position) { return new Vector3(position.x / Screen.width, position.y / Screen.height, position.z); }
+  }
+
+  public class Shader : Object { public bool isSupported = true; }
+  public class Material : Object {
+    public Color color;
+    public Shader shader;
+    public Material() { }
+    public Material(Shader shader) { this.shader = shader; }
+    public void SetColor(string name, Color value) { if (name == "_Color") color = value; }
+  }
+  public class Texture : Object { public int width = 1, height = 1; }
+  public class Texture2D : Texture { public Texture2D(int width, int height) { this.width = width; this.height = height; } }
+  public class RenderTexture : Texture { }
+  public class Sprite : Object {
+    public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite(); }
+  }
+
+  public class Renderer : Component {
+    Material _material;
+    public Material material { get { return _material ?? (_material = new Material()); } set { _material = value; } }
+  }
+  public class MeshRenderer : Renderer { }
+  public class TextMesh : Component { public string text = ""; }
+  public class Animator : Behaviour { }
+
+  public enum FogMode { Linear = 1, Exponential, ExponentialSquared }
+  public static class RenderSettings {
+    public static bool fog;
+    public static Color fogColor;
+    public static FogMode fogMode;
+    public static float fogStartDistance, fogEndDistance;
+    public static Material skybox;
+  }
+
+  public static class Graphics {
+    public static void Blit(Texture source, RenderTexture dest) { }
+    public static void Blit(Texture source, RenderTexture dest, Material mat) { }
+  }
+  public class GUIStyle { }
+  public static class GUI {
+    public static void Label(Rect position, string text, GUIStyle style) { }
+  }
+
+  public class AudioClip : Object { }
+  public class AudioSource : Behaviour {
+    public AudioClip clip;
+    public float volume = 1;
+    public bool isPlaying { get; private set; }
+    public void Play() { isPlaying = true; }
+    public void Pause() { isPlaying = false; }
+  }
+  public static class AudioListener { public static bool pause; }
+
+  // No network here: a download finishes at once with nothing in it.
+  public class WWW {
+    public WWW(string url) { }
+    public void LoadImageIntoTexture(Texture2D tex) { }
+  }
+}
