@@ -74,8 +74,8 @@ public class LevelComplete : MonoBehaviour
 			
 			if(PlayerPrefs.GetInt("SELECTED_TRAIN") == 4)
 			{
-				// The counter only grows with train 4 selected and once it has already reached 3.
-				if(PlayerPrefs.GetInt("MAX_SPEED_ACHIEVEMENT") >= 3)
+				// Counts completions made with train 4 selected, up to 3.
+				if(PlayerPrefs.GetInt("MAX_SPEED_ACHIEVEMENT") < 3)
 				{
 					PlayerPrefs.SetInt("MAX_SPEED_ACHIEVEMENT",PlayerPrefs.GetInt("MAX_SPEED_ACHIEVEMENT")+1);
 				}

@@ -26,13 +26,13 @@ public class Reload : MonoBehaviour
     {
 
 
-        // Build index 9 is treated as the last level. Advancing from it returns to scene 0, and
-        // any other index loads the next scene.
-        if (SceneManager.GetActiveScene().buildIndex != 9)
+        // Build index 10 is the last level. Advancing from it returns to scene 0, and any other
+        // index loads the next scene.
+        if (SceneManager.GetActiveScene().buildIndex != 10)
         {
             SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 1);
         }
-        else if (SceneManager.GetActiveScene().buildIndex == 9)
+        else if (SceneManager.GetActiveScene().buildIndex == 10)
         {
             //no more Level buddy
             SceneManager.LoadScene(0);

@@ -2,13 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-public class MenuTests {
-  public MenuTests() { Scenes.Start(); }
-
-  static GameObject Active(string name) { return GameObject.Find(name); }
-
+public class MenuTests : Play {
   [Fact]
   public void FirstStartSetsUpAGuestWithTwoHundredCoins() {
     Host.Run("wait 0.1");
