@@ -25,7 +25,7 @@ public static class Host {
         case "touch": Touch(w.Skip(1).Select(Number).ToArray()); break;
         case "mouse": Mouse(int.Parse(w[1]), Number(w[2]), Number(w[3])); return;
         case "add": Add(w[1], w[2]); break;
-        case "load": SceneManager.LoadScene(string.Join(" ", w.Skip(1))); break;
+        case "load": SceneManager.LoadScene(string.Join(" ", w.Skip(1))); Engine.Frame(); break;
         case "prefs": Prefs(w.Skip(1)); return;
         case "show": Show(); return;
         default: Console.WriteLine("unknown command: " + w[0]); return;

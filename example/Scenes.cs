@@ -60,7 +60,8 @@ public static class Scenes {
     return go.GetComponent<T>() ?? go.AddComponent<T>();
   }
 
-  /// <summary>A blank placeholder for every empty reference of an engine type.</summary>
+  /// <summary>A blank placeholder for every empty reference of an engine type; an object starts
+  /// hidden, as panels and pop-ups do until the scripts show them.</summary>
   static void Fill(Component script) {
     foreach (var f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)) {
       var t = f.FieldType;
@@ -68,7 +69,7 @@ public static class Scenes {
       if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
       if ((Object)f.GetValue(script) != null) continue;
       object value;
-      if (t == typeof(GameObject)) value = Obj(f.Name);
+      if (t == typeof(GameObject)) { var go = Obj(f.Name); go.SetActive(false); value = go; }
       else if (typeof(Component).IsAssignableFrom(t)) value = t == typeof(Transform) ? Obj(f.Name).transform : Obj(f.Name).AddComponent(t);
       else { var o = (Object)Activator.CreateInstance(t, true); o.name = f.Name; value = o; }
       f.SetValue(script, value);
@@ -103,8 +104,8 @@ public static class Scenes {
     shop._train4Price = 6000;
     shop._train5Price = 8000;
     shop._train6Price = 10000;
-    Script<StartPromp>("StartPromp");
-    Script<SpecialOffer>("SpecialOffer");
+    Script<StartPromp>("StartPromp").splashScreen = Obj("splashScreen");
+    Script<SpecialOffer>("SpecialOffer").offersheet = Obj("offersheet");
     Script<GotPoint_sheet>("GotPoint_sheet");
   }
 
@@ -165,7 +166,7 @@ public static class Scenes {
     var prefabs = Script<LoadPrefabs>("LoadPrefabs");
     for (int i = 1; i <= 10; i++) prefabs._level.Add(Engine.Prefab(new GameObject("Level " + i)));
     var generator = Script<TrainGenerator>("TrainGenerator");
-    for (int i = 1; i <= 6; i++) generator._TrainPrefab.Add(Train());
+    for (int i = 1; i <= 6; i++) generator._TrainPrefab.Add(Train(i));
 
     Obj("float_xp_value", "float_xp_value", typeof(Text), typeof(TweenPosition));
     Obj("speed_limit_value", "speed_limit_value", typeof(Text));
@@ -199,6 +200,7 @@ public static class Scenes {
     junction._turningSignal = Obj("Turning Signal", null, typeof(MeshRenderer));
 
     Obj("Main Camera", "MainCamera", typeof(Camera));
+    Obj("EventSystem", null, typeof(EventSystem));
     foreach (var tag in new[] { "back_cam", "interiorview_cam", "driver_cam", "orbit_cam", "driverinside_cam" })
       Obj(tag, tag, typeof(Camera));
     Script<CameraSwitch>("CameraSwitch");
@@ -206,11 +208,11 @@ public static class Scenes {
   }
 
   // Root tagged my_train: engine, coach and last coach, each a cart on the player's tracks.
-  static GameObject Train() {
+  static GameObject Train(int train) {
     var root = Obj("MyTrain", "my_train");
     string[] tags = { "player_engine", "player_coach", "player_last_coach" };
     for (int i = 0; i < 3; i++) {
-      var car = Child<TrackCart>(tags[i], root, tags[i], typeof(Rigidbody), typeof(BoxCollider), typeof(AudioSource));
+      var car = Child<TrackCart>("Train " + train + " " + tags[i], root, tags[i], typeof(Rigidbody), typeof(BoxCollider), typeof(AudioSource));
       car.transform.localPosition = new Vector3(0, 0, -12 * i);
       if (i == 0) Fill(car.gameObject.AddComponent<MyTrainSound>());
     }
