@@ -175,23 +175,23 @@ public static class Scenes {
     Script<TrainReverse>("Train Reverser");
     Script<TrainSwitch>("TrainSwitch");
 
-    var board = Script<SpeedManager>("Speed Board", typeof(BoxCollider));
-    Child<TextMesh>("Speed Board Limit", board.gameObject).text = "40";
-    Script<RoadCrossEntryPoint>("Road Entry", typeof(BoxCollider));
-    Script<RoadExitPoint>("Road Exit", typeof(BoxCollider));
+    var board = Script<SpeedManager>("SpeedBoard", typeof(BoxCollider));
+    Child<TextMesh>("SpeedBoardLimit", board.gameObject).text = "40";
+    Script<RoadCrossEntryPoint>("RoadEntry", typeof(BoxCollider));
+    Script<RoadExitPoint>("RoadExit", typeof(BoxCollider));
     Script<PlayHorn>("Horn", typeof(AudioSource));
-    var sub = Script<SubStation>("Sub Station", typeof(BoxCollider));
-    sub._subStation_stopper = Script<SubStationStopperDestroy>("Sub Station Stopper", typeof(BoxCollider)).gameObject;
+    var sub = Script<SubStation>("SubStation", typeof(BoxCollider));
+    sub._subStation_stopper = Script<SubStationStopperDestroy>("SubStationStopper", typeof(BoxCollider)).gameObject;
 
-    var aiTrack = Obj("AI Track", null, typeof(Track)).GetComponent<Track>();
-    var aiTrain = Obj("AI Train", "ai_train");
-    Child<TrackCart>("AI Engine", aiTrain, "ai_engine", typeof(Rigidbody), typeof(BoxCollider)).CurrentTrack = aiTrack;
-    Script<LevelFailed>("Fail Point", typeof(BoxCollider)).transform.parent = aiTrain.transform;
-    var aiStart = Script<AITrainStartPoint>("AI Start Point", typeof(BoxCollider));
+    var aiTrack = Obj("AITrack", null, typeof(Track)).GetComponent<Track>();
+    var aiTrain = Obj("AITrain", "ai_train");
+    Child<TrackCart>("AIEngine", aiTrain, "ai_engine", typeof(Rigidbody), typeof(BoxCollider)).CurrentTrack = aiTrack;
+    Script<LevelFailed>("FailPoint", typeof(BoxCollider)).transform.parent = aiTrain.transform;
+    var aiStart = Script<AITrainStartPoint>("AIStartPoint", typeof(BoxCollider));
     aiStart.aiTrainTrack = aiTrack;
     aiStart.signal = Obj("Signal", null, typeof(MeshRenderer));
     aiStart._AITrainSpeed = 10;
-    Script<AISoundPlayPoint>("AI Sound Point", typeof(AudioSource), typeof(BoxCollider));
+    Script<AISoundPlayPoint>("AISoundPoint", typeof(AudioSource), typeof(BoxCollider));
 
     var junction = Script<DefinedSwitchTrack>("Junction", typeof(BoxCollider));
     junction._currentTrack = tracks.transform.GetChild(2).GetComponent<Track>();
