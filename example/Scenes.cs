@@ -204,7 +204,7 @@ public static class Scenes {
     foreach (var tag in new[] { "back_cam", "interiorview_cam", "driver_cam", "orbit_cam", "driverinside_cam" })
       Obj(tag, tag, typeof(Camera));
     Script<CameraSwitch>("CameraSwitch");
-    Script<StationAnnoucementSound>("Station Announcement", typeof(AudioSource));
+    Script<StationAnnoucementSound>("StationAnnouncement", typeof(AudioSource));
   }
 
   // Root tagged my_train: engine, coach and last coach, each a cart on the player's tracks.
@@ -236,7 +236,7 @@ public static class Scenes {
         break;
       case CompleteCameraController follow: follow.player = engine; break;
       case MyCameraOrbit orbit: orbit.target = engine.transform; break;
-      case NewOrbit orbit: orbit.target = engine.transform; break;
+      case NewOrbit orbit: orbit.target = engine.transform; orbit.pinchSpeed = 1; break;
       case CameraPositionChangeForTunnelEntry entry: entry.backCamera = GameObject.FindWithTag("back_cam").GetComponent<Camera>(); break;
       case CameraPositionChangeExitTunnel exit: exit.backCamera = GameObject.FindWithTag("back_cam").GetComponent<Camera>(); break;
     }

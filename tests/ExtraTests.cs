@@ -1,0 +1,161 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using ZenFulcrum.Track;
+
+// The scripts that no scene holds, put on a new object with `add`, and the sounds.
+public class ExtraTests : Play {
+  static Transform Added(string name) { return Active(name).transform; }
+  static GameObject Engine0 { get { return GameObject.FindWithTag("player_engine"); } }
+
+  [Fact]
+  public void TouchOrbitTurnsOnlyWhileOrbitIsOn() {
+    Level(1);
+    Do("add OrbitCam MyCameraOrbit", "touch 10 0");
+    Assert.Equal(0, Added("OrbitCam").eulerAngles.y, 3);
+    Do("click CameraSwitch.MyMoreCameraSwitch", "click CameraSwitch.MyMoreCameraSwitch", "touch 10 0");
+    Assert.Equal(10, Added("OrbitCam").eulerAngles.y, 3);
+    Assert.Equal(Engine0.transform.position + Quaternion.Euler(0, 10, 0) * new Vector3(0, 1, -10), Added("OrbitCam").position);
+  }
+
+  [Fact]
+  public void OrbitAndPinchCamera() {
+    Level(1);
+    Do("add PinchCam NewOrbit", "touch 10 0");
+    Assert.Equal(50, Added("PinchCam").eulerAngles.y, 3);
+    var orbit = Added("PinchCam").GetComponent<NewOrbit>();
+    Do("touch 10 0 -10 0");
+    Assert.Equal(22, orbit.distance, 3);
+  }
+
+  [Fact]
+  public void MouseCameraTurnsWithTheLeftButton() {
+    Level(1);
+    Do("add MouseCam OrbitCameraOnSwipe", "mouse 0 128 0");
+    Assert.NotEqual(0, Added("MouseCam").GetComponent<Rigidbody>().angularVelocity.y);
+    Assert.NotEqual(0, Added("MouseCam").eulerAngles.y);
+  }
+
+  [Fact]
+  public void FollowCameraKeepsItsOffset() {
+    Level(1);
+    Do("add FollowCam CompleteCameraController", "slide MySpeedController._mySlider 5", "wait 5");
+    Assert.True(Engine0.transform.position.z > 1);
+    Assert.Equal(Engine0.transform.position, Added("FollowCam").position);
+  }
+
+  [Fact]
+  public void TunnelCamerasEaseTheBackCamera() {
+    Level(1);
+    Do("add TunnelEntry CameraPositionChangeForTunnelEntry");
+    Active("TunnelEntry").GetComponent<CameraPositionChangeForTunnelEntry>()._ChangePosition = new Vector3(0, 5, 0);
+    Do("trigger TunnelEntry enter player_engine", "wait 1");
+    float y = GameObject.FindWithTag("back_cam").transform.localPosition.y;
+    Assert.InRange(y, 1, 4);
+    Do("add TunnelExit CameraPositionChangeExitTunnel", "trigger TunnelExit enter player_engine", "wait 1");
+    Assert.False(CameraPositionChangeForTunnelEntry.Entrychange);
+    Assert.True(GameObject.FindWithTag("back_cam").transform.localPosition.y < y);
+  }
+
+  [Fact]
+  public void RotationBoundClampsTiltAndFollowsTurn() {
+    Level(1);
+    var go = new GameObject("Bounded");
+    go.transform.localEulerAngles = new Vector3(20, 0, 0);
+    go.AddComponent<RotationBoundInY>();
+    Do("wait 0.1");
+    go.transform.localEulerAngles = new Vector3(8, 30, 0);
+    Do("wait 0.1");
+    Assert.Equal(8, go.transform.localEulerAngles.x, 2);
+    Assert.Equal(30, go.transform.localEulerAngles.y, 2);
+  }
+
+  [Fact]
+  public void SoundsPlayOnlyWithSoundOn() {
+    Level(1);
+    Assert.True(Active("StationAnnouncement").GetComponent<AudioSource>().isPlaying);
+    Do("slide MySpeedController._mySlider 10", "wait 11");
+    var train = Engine0.GetComponent<MyTrainSound>();
+    Assert.Same(train._audioClip12, Engine0.GetComponent<AudioSource>().clip);
+    Do("trigger AISoundPoint enter ai_engine");
+    Assert.True(Active("AISoundPoint").GetComponent<AudioSource>().isPlaying);
+    Do("click UIManagerGamePlay.PauseSoundButton");
+    Assert.True(ButtonSoundManager._buttonSoundMannager.GetComponent<AudioSource>().isPlaying);
+    Level(1);
+    Assert.False(Active("StationAnnouncement").GetComponent<AudioSource>().isPlaying);
+    Do("trigger AISoundPoint enter ai_engine");
+    Assert.False(Active("AISoundPoint").GetComponent<AudioSource>().isPlaying);
+  }
+
+  [Fact]
+  public void HitByTrainReloadAndLoadingBar() {
+    Level(3);
+    Do("wait 2", "add Barrier HitDetectByTrain", "hit Barrier player_engine", "wait 0.1");
+    Assert.Equal("_Level3", Scene());
+    Assert.Null(Active("Barrier"));
+    Assert.True(Time.timeSinceLevelLoad < 1);
+    Do("add Reloader Reload", "click Reload.ReloadScene", "wait 0.1");
+    Assert.Null(Active("Reloader"));
+    Do("add Loader LoadingBarScript", "click LoadingBarScript.LoadLevel 0");
+    Assert.NotNull(Active("_loadingScreen"));
+    Do("wait 0.5");
+    Assert.Equal("Main Menu", Scene());
+  }
+
+  [Fact]
+  public void LevelPrefabsCycleAndTheLevelButtonLoadsTheSelected() {
+    Level(2);
+    Do("prefs LEVEL_NO=8", "click LoadPrefabs.LoadLevel", "wait 0.1");
+    Assert.Equal(9, PlayerPrefs.GetInt("LEVEL_NO"));
+    Assert.NotNull(Active("Level 10"));
+    Assert.Null(Active("Level 2"));
+    Do("click LoadPrefabs.LoadLevel", "wait 0.1");
+    Assert.Equal(0, PlayerPrefs.GetInt("LEVEL_NO"));
+    Assert.NotNull(Active("Level 1"));
+    Do("click LoadPrefabs.LoadLevel1", "wait 0.1");
+    Assert.Equal(1, PlayerPrefs.GetInt("LEVEL_NO"));
+    Assert.Equal("_Level2", Scene());
+    Do("click LoadPrefabs.LoadAllLevel");
+    Assert.NotNull(Active("Level 2"));
+    UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(new GameObject("Level Button"));
+    Do("prefs SELECTED_LEVEL=9", "click LoadPrefabs.LoadAllLevel", "wait 0.1");
+    Assert.NotNull(Active("Level 9"));
+    Assert.Null(Active("Level 2"));
+  }
+
+  [Fact]
+  public void ControllSpeedPushesTowardTheSlider() {
+    Level(1);
+    Do("add Control ControllSpeed", "slide MySpeedController._mySlider 10", "wait 0.5");
+    var control = Active("Control").GetComponent<ControllSpeed>();
+    Assert.True(Engine0.GetComponent<Rigidbody>().velocity.z > 1);
+    Assert.StartsWith("Velo : ", control._SpeedText.text);
+    Assert.StartsWith("Force : ", control._ForceText.text);
+    float target = control._allTrack[0].acceleration.targetSpeed;
+    Do("click ControllSpeed.SpeedManage");
+    Assert.True(control._allTrack[0].acceleration.targetSpeed > target);
+    Do("click ControllSpeed.SpeedManage1");
+    Assert.Equal(5, control._allTrackCart[1].GetComponent<Rigidbody>().velocity.magnitude, 1);
+  }
+
+  [Fact]
+  public void CartFreezerFpsAndPortal() {
+    Level(1);
+    Do("add Freezer CartFreezer");
+    var freezer = Active("Freezer").GetComponent<CartFreezer>();
+    Assert.True(freezer.cartsToFreeze.All(c => c.GetComponent<Rigidbody>().isKinematic));
+    freezer.unlockCar.CurrentTrack = freezer.unlockPoint;
+    Do("wait 0.1");
+    Assert.True(freezer.cartsToFreeze.All(c => !c.GetComponent<Rigidbody>().isKinematic));
+    Assert.False(freezer.enabled);
+    Do("add Counter FPS", "wait 2.5");
+    Assert.InRange(Active("Counter").GetComponent<FPS>().lastFPS, 58, 62);
+    Do("add Portal PortalEffect");
+    var portal = Active("Portal").GetComponent<PortalEffect>();
+    Assert.True(portal.CheckResources());
+    portal.OnRenderImage(new RenderTexture(), new RenderTexture());
+    portal.PortalShader.isSupported = false;
+    Assert.False(portal.CheckResources());
+    NoErrors();
+  }
+}
