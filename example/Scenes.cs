@@ -149,6 +149,7 @@ public static class Scenes {
     var ui = Script<UIManagerGamePlay>("UI Manager GamePlay");
     for (int i = 0; i < 9; i++) ui._countDownImage.Add(new Sprite { name = "Count Down " + (9 - i) });
     ui._pauseSoundButton = Obj("_pauseSoundButton", null, typeof(RectTransform));
+    ui._nextButton = Obj("_nextButton");
 
     var tracks = Obj("Player Tracks");
     for (int i = 1; i <= 3; i++) Child<Track>("Track " + i, tracks);
