@@ -31,10 +31,7 @@ public class ObvevelUnityAd : MonoBehaviour
 	void HandleShowResult(ShowResult result)
 	{
 		if (result != ShowResult.Finished)
-		{
-			Debug.Log("The ad was not watched to the end");
 			return;
-		}
 		switch (PlayerPrefs.GetInt("REWARD_VIDEO"))
 		{
 			case 1://free cash

@@ -18,7 +18,7 @@ namespace UnityEngine {
     public Vector2 position, deltaPosition;
   }
 
-  public enum KeyCode { None, A, Escape, Space, Return }
+  public enum KeyCode { None, A, Escape }
 
   public static class Input {
     static readonly List<Touch> touches = new List<Touch>();
