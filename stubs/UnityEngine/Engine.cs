@@ -128,10 +128,7 @@ namespace UnityEngine {
 
     static bool Ready(Coroutine co) {
       if (co.owner.destroyed) { coroutines.Remove(co); return false; }
-      if (co.waitFor is WaitForSeconds w) {
-        if (w.until < 0) w.until = Time.time + w.seconds;
-        return Time.time + 1e-6 >= w.until;
-      }
+      if (co.waitFor is WaitForSeconds w) return Time.time + 1e-6 >= w.until;
       if (co.waitFor is AsyncOperation op) return op.isDone;
       return true;
     }

@@ -36,7 +36,7 @@ namespace UnityEngine {
   public class YieldInstruction { }
   public sealed class WaitForSeconds : YieldInstruction {
     internal float seconds;
-    internal double until = -1;
+    internal double until;
     public WaitForSeconds(float seconds) { this.seconds = seconds; }
   }
 
