@@ -18,7 +18,7 @@ public class ObvevelUnityAd : MonoBehaviour
 		}
 	}
 
-	//show the rewarded video, the reward is given by PlayerPrefs "REWARD_VIDEO"
+	//show the rewarded video, the reward is given by PlayerPrefs "REWARD_VIDEO" and paid once
 	public void ShowRewardedAd()
 	{
 		if (Advertisement.IsReady("rewardedVideo"))
@@ -32,7 +32,9 @@ public class ObvevelUnityAd : MonoBehaviour
 	{
 		if (result != ShowResult.Finished)
 			return;
-		switch (PlayerPrefs.GetInt("REWARD_VIDEO"))
+		int reward = PlayerPrefs.GetInt("REWARD_VIDEO");
+		PlayerPrefs.SetInt("REWARD_VIDEO", 0);
+		switch (reward)
 		{
 			case 1://free cash
 				UIController._unityReward_200 = true;

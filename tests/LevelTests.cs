@@ -136,17 +136,21 @@ public class LevelTests : Play {
 
   [Fact]
   public void SecondChanceAndSkipAddTime() {
-    Level(1);
-    UI._givenPlayTime = 1;
-    Do("wait 2");
+    Level(2);
+    Do("wait 120.5");
     Assert.NotNull(Active("_levelFailPanel"));
     Do("click UIManagerGamePlay.AddMoreTime2ndChanceWatchVideo");
     Assert.Null(Active("_levelFailPanel"));
     Assert.Equal(59, UI._givenPlayTime);
     Assert.False(LevelFailed._levelFail);
-    Level(1);
+    Do("wait 60.5");
+    Assert.NotNull(Active("_levelFailPanel"));
+    float userTime = UI._userTime;
     Do("click UIManagerGamePlay.skipWatchVideo");
-    Assert.InRange(UI._givenPlayTime, 87, 89);
+    Assert.Equal(userTime + 90, UI._userTime);
+    Assert.Equal("01 : 29", Text("_leveltimer"));
+    Do("wait 10");
+    Assert.Equal("01 : 19", Text("_leveltimer"));
   }
 
   [Fact]
