@@ -5,6 +5,7 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
@@ -50,9 +51,11 @@ public static class Host {
       ?? throw new ArgumentException("no active " + typeName);
   }
 
+  // A pressed button becomes the selected object, then its method runs.
   static void Click(string target, string arg) {
     var parts = target.Split('.');
     var script = Script(parts[0]);
+    EventSystem.current.SetSelectedGameObject(script.gameObject);
     var method = script.GetType().GetMethod(parts[1], BindingFlags.Instance | BindingFlags.Public);
     var p = method.GetParameters();
     var args = p.Length == 0 ? null : new[] { Convert.ChangeType(arg, p[0].ParameterType, Invariant) };
@@ -92,8 +95,10 @@ public static class Host {
     Engine.Frame();
   }
 
+  // On the active object of that name or tag, as a scene would hold it, else on a new object.
   static void Add(string objectName, string typeName) {
-    var script = new GameObject(objectName).AddComponent(Scenes.Type(typeName));
+    var go = GameObject.Find(objectName) ?? GameObject.FindWithTag(objectName) ?? new GameObject(objectName);
+    var script = go.AddComponent(Scenes.Type(typeName));
     Scenes.Wire(script);
   }
 

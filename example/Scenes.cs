@@ -15,6 +15,7 @@ using Object = UnityEngine.Object;
 public static class Scenes {
   static readonly Assembly Game = typeof(UIController).Assembly;
   static List<Component> built;
+  static readonly Vector3 BackCameraStart = new Vector3(0, 6, -40);
 
   /// <summary>A new run: the build list, and "Main Menu" loaded.</summary>
   public static void Start() {
@@ -35,6 +36,7 @@ public static class Scenes {
 
   static void Build(Scene scene, LoadSceneMode mode) {
     built = new List<Component>();
+    Obj("EventSystem", null, typeof(EventSystem));
     if (scene.name == "Main Menu") MainMenu();
     else if (scene.name == "_Door") Door();
     else if (scene.name == "_Door1") DoorOut();
@@ -82,7 +84,6 @@ public static class Scenes {
     Script<chart_Ads>("chart_Ads");
     Script<ObvevelUnityAd>("ObvevelUnityAd");
     Obj("Main Camera", "MainCamera", typeof(Camera));
-    Obj("EventSystem", null, typeof(EventSystem));
     var ui = Script<UIController>("UIController", typeof(AudioSource));
     var shop = Script<TrainShop>("TrainShop");
     var levels = Script<LevelLockUnlock>("LevelLockUnlock");
@@ -151,8 +152,15 @@ public static class Scenes {
     ui._pauseSoundButton = Obj("_pauseSoundButton", null, typeof(RectTransform));
     ui._nextButton = Obj("_nextButton");
 
+    // Track 1 starts behind the last coach; each track is 60 m long and leads to the next.
     var tracks = Obj("Player Tracks");
-    for (int i = 1; i <= 3; i++) Child<Track>("Track " + i, tracks);
+    Track previous = null;
+    for (int i = 1; i <= 3; i++) {
+      var track = Child<Track>("Track " + i, tracks);
+      track.transform.localPosition = new Vector3(0, 0, 60 * i - 90);
+      if (previous != null) previous.NextTrack = track;
+      previous = track;
+    }
     var speed = Script<MySpeedController>("MySpeedController");
     var slider = Obj("Speed Slider", null, typeof(Slider)).GetComponent<Slider>();
     speed._AllPlayerTracks = tracks;
@@ -196,16 +204,25 @@ public static class Scenes {
 
     var junction = Script<DefinedSwitchTrack>("Junction", typeof(BoxCollider));
     junction._currentTrack = tracks.transform.GetChild(2).GetComponent<Track>();
-    junction._leftTrack = Obj("Left Track", null, typeof(Track)).GetComponent<Track>();
-    junction._rightTrack = Obj("Right Track", null, typeof(Track)).GetComponent<Track>();
+    junction._leftTrack = Branch("Left Track", tracks, -10);
+    junction._rightTrack = Branch("Right Track", tracks, 10);
     junction._turningSignal = Obj("Turning Signal", null, typeof(MeshRenderer));
 
+    // The back camera (behind and above the train) and the interior view are on at the start.
     Obj("Main Camera", "MainCamera", typeof(Camera));
-    Obj("EventSystem", null, typeof(EventSystem));
     foreach (var tag in new[] { "back_cam", "interiorview_cam", "driver_cam", "orbit_cam", "driverinside_cam" })
-      Obj(tag, tag, typeof(Camera));
+      Obj(tag, tag, typeof(Camera)).GetComponent<Camera>().enabled = tag == "back_cam" || tag == "interiorview_cam";
+    GameObject.FindWithTag("back_cam").transform.localPosition = BackCameraStart;
     Script<CameraSwitch>("CameraSwitch");
     Script<StationAnnoucementSound>("StationAnnouncement", typeof(AudioSource));
+  }
+
+  // A junction branch under the player tracks, starting where Track 3 ends, turned by `angle`.
+  static Track Branch(string name, GameObject tracks, float angle) {
+    var branch = Child<Track>(name, tracks);
+    branch.transform.localPosition = new Vector3(0, 0, 150);
+    branch.transform.localRotation = Quaternion.Euler(0, angle, 0);
+    return branch;
   }
 
   // Root tagged my_train: engine, coach and last coach, each a cart on the player's tracks.
@@ -224,6 +241,7 @@ public static class Scenes {
   public static void Wire(Component script) {
     var speed = Object.FindObjectOfType<MySpeedController>();
     var engine = GameObject.FindWithTag("player_engine");
+    var backCamera = GameObject.FindWithTag("back_cam")?.GetComponent<Camera>();
     switch (script) {
       case ControllSpeed control:
         control._allTrack.AddRange(speed._allTrack);
@@ -233,13 +251,19 @@ public static class Scenes {
       case CartFreezer freezer:
         freezer.unlockCar = speed._allTrackCart[0];
         freezer.cartsToFreeze = speed._allTrackCart.Skip(1).ToArray();
-        freezer.unlockPoint = speed._allTrack.Last();
+        freezer.unlockPoint = speed._allTrack[1];
         break;
       case CompleteCameraController follow: follow.player = engine; break;
       case MyCameraOrbit orbit: orbit.target = engine.transform; break;
       case NewOrbit orbit: orbit.target = engine.transform; orbit.pinchSpeed = 1; break;
-      case CameraPositionChangeForTunnelEntry entry: entry.backCamera = GameObject.FindWithTag("back_cam").GetComponent<Camera>(); break;
-      case CameraPositionChangeExitTunnel exit: exit.backCamera = GameObject.FindWithTag("back_cam").GetComponent<Camera>(); break;
+      case CameraPositionChangeForTunnelEntry entry:
+        entry.backCamera = backCamera;
+        entry._ChangePosition = BackCameraStart + new Vector3(0, -4, 0);
+        break;
+      case CameraPositionChangeExitTunnel exit:
+        exit.backCamera = backCamera;
+        exit._ChangePosition = BackCameraStart;
+        break;
     }
     Fill(script);
   }

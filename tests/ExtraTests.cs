@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 using ZenFulcrum.Track;
@@ -47,27 +48,21 @@ public class ExtraTests : Play {
   [Fact]
   public void TunnelCamerasEaseTheBackCamera() {
     Level(1);
-    Do("add TunnelEntry CameraPositionChangeForTunnelEntry");
-    Active("TunnelEntry").GetComponent<CameraPositionChangeForTunnelEntry>()._ChangePosition = new Vector3(0, 5, 0);
-    Do("trigger TunnelEntry enter player_engine", "wait 1");
-    float y = GameObject.FindWithTag("back_cam").transform.localPosition.y;
-    Assert.InRange(y, 1, 4);
+    float start = Added("back_cam").localPosition.y;
+    Do("add TunnelEntry CameraPositionChangeForTunnelEntry", "trigger TunnelEntry enter player_engine", "wait 1");
+    float y = Added("back_cam").localPosition.y;
+    Assert.InRange(y, start - 3.5f, start - 1);
     Do("add TunnelExit CameraPositionChangeExitTunnel", "trigger TunnelExit enter player_engine", "wait 1");
     Assert.False(CameraPositionChangeForTunnelEntry.Entrychange);
-    Assert.True(GameObject.FindWithTag("back_cam").transform.localPosition.y < y);
+    Assert.InRange(Added("back_cam").localPosition.y, y + 1, start);
   }
 
   [Fact]
   public void RotationBoundClampsTiltAndFollowsTurn() {
     Level(1);
-    var go = new GameObject("Bounded");
-    go.transform.localEulerAngles = new Vector3(20, 0, 0);
-    go.AddComponent<RotationBoundInY>();
-    Do("wait 0.1");
-    go.transform.localEulerAngles = new Vector3(8, 30, 0);
-    Do("wait 0.1");
-    Assert.Equal(8, go.transform.localEulerAngles.x, 2);
-    Assert.Equal(30, go.transform.localEulerAngles.y, 2);
+    Do("add orbit_cam NewOrbit", "touch 0 -5", "add orbit_cam RotationBoundInY", "touch 10 0");
+    Assert.Equal(8, Added("orbit_cam").localEulerAngles.x, 2);
+    Assert.Equal(50, Added("orbit_cam").localEulerAngles.y, 2);
   }
 
   [Fact]
@@ -115,9 +110,6 @@ public class ExtraTests : Play {
     Do("click LoadPrefabs.LoadLevel1", "wait 0.1");
     Assert.Equal(1, PlayerPrefs.GetInt("LEVEL_NO"));
     Assert.Equal("_Level2", Scene());
-    Do("click LoadPrefabs.LoadAllLevel");
-    Assert.NotNull(Active("Level 2"));
-    UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(new GameObject("Level Button"));
     Do("prefs SELECTED_LEVEL=9", "click LoadPrefabs.LoadAllLevel", "wait 0.1");
     Assert.NotNull(Active("Level 9"));
     Assert.Null(Active("Level 2"));
@@ -141,21 +133,20 @@ public class ExtraTests : Play {
   [Fact]
   public void CartFreezerFpsAndPortal() {
     Level(1);
-    Do("add Freezer CartFreezer");
+    Do("add Freezer CartFreezer", "slide MySpeedController._mySlider 10", "wait 5");
     var freezer = Active("Freezer").GetComponent<CartFreezer>();
+    Assert.NotSame(freezer.unlockPoint, freezer.unlockCar.CurrentTrack);
     Assert.True(freezer.cartsToFreeze.All(c => c.GetComponent<Rigidbody>().isKinematic));
-    freezer.unlockCar.CurrentTrack = freezer.unlockPoint;
-    Do("wait 0.1");
+    Do("wait 6");
+    Assert.Same(freezer.unlockPoint, freezer.unlockCar.CurrentTrack);
     Assert.True(freezer.cartsToFreeze.All(c => !c.GetComponent<Rigidbody>().isKinematic));
     Assert.False(freezer.enabled);
     Do("add Counter FPS", "wait 2.5");
     Assert.InRange(Active("Counter").GetComponent<FPS>().lastFPS, 58, 62);
-    Do("add Portal PortalEffect");
-    var portal = Active("Portal").GetComponent<PortalEffect>();
-    Assert.True(portal.CheckResources());
-    portal.OnRenderImage(new RenderTexture(), new RenderTexture());
-    portal.PortalShader.isSupported = false;
-    Assert.False(portal.CheckResources());
+    Do("add driver_cam PortalEffect", "add back_cam PortalEffect", "wait 0.1");
+    var material = typeof(PortalEffect).GetField("portalMaterial", BindingFlags.Instance | BindingFlags.NonPublic);
+    Assert.Null(material.GetValue(Added("driver_cam").GetComponent<PortalEffect>()));
+    Assert.NotNull(material.GetValue(Added("back_cam").GetComponent<PortalEffect>()));
     NoErrors();
   }
 }

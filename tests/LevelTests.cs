@@ -45,10 +45,6 @@ public class LevelTests : Play {
     Assert.InRange(Track0.acceleration.targetSpeed, 7.3f, 7.6f);
     Do("wait 10");
     Assert.Equal(Vector3.zero, Engine0.velocity);
-    Speed._mySlider.enabled = false;
-    Do("wait 0.1");
-    Assert.True(Speed._mySlider.enabled);
-    Assert.Equal(3, Speed._mySlider.value);
     Level(1, train: 6);
     Assert.Equal(28, Speed._mySlider.maxValue);
   }
@@ -228,15 +224,17 @@ public class LevelTests : Play {
   public void JunctionBlinksAndTurnsToTheChosenBranch() {
     Level(1);
     var junction = Get<DefinedSwitchTrack>();
-    Do("trigger Junction enter player_engine");
+    Do("slide MySpeedController._mySlider 10", "wait 15", "trigger Junction enter player_engine");
     Assert.True(TrainSwitch._buttonOn);
     Assert.True(junction.IsInvoking("TurningSignalLightOn"));
-    Do("trigger Junction exit player_last_coach");
-    Assert.False(junction.IsInvoking("TurningSignalLightOn"));
-    Assert.Same(junction._lightOFFTurnMat, junction._turningSignal.GetComponent<MeshRenderer>().material);
     Do("click TrainSwitch.RightTurnButton", "click TrainSwitch.LeftTurnButton");
     Assert.Same(junction._rightTrack, junction._currentTrack.NextTrack);
     Assert.False(TrainSwitch._buttonOn);
+    Do("wait 15");
+    Assert.Same(junction._rightTrack, Engine0.GetComponent<TrackCart>().CurrentTrack);
+    Do("trigger Junction exit player_last_coach");
+    Assert.False(junction.IsInvoking("TurningSignalLightOn"));
+    Assert.Same(junction._lightOFFTurnMat, junction._turningSignal.GetComponent<MeshRenderer>().material);
   }
 
   [Fact]

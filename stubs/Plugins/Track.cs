@@ -1,5 +1,6 @@
 // Working replacement for the ZenFulcrum Track plug-in: a Track's acceleration pushes the carts on
-// it toward its target speed along its forward axis, its brakes slow them toward 0.
+// it toward its target speed along its forward axis, its brakes slow them toward 0, and a cart
+// moves on to the track's NextTrack once it has passed that track's start.
 using UnityEngine;
 
 namespace ZenFulcrum.Track {
@@ -23,6 +24,8 @@ namespace ZenFulcrum.Track {
     void FixedUpdate() {
       var rb = GetComponent<Rigidbody>();
       if (rb == null || rb.isKinematic || CurrentTrack == null) return;
+      var next = CurrentTrack.NextTrack;
+      if (next != null && Vector3.Dot(transform.position - next.transform.position, next.transform.forward) >= 0) CurrentTrack = next;
       float dt = Time.fixedDeltaTime;
       var acc = CurrentTrack.acceleration;
       if (acc.targetSpeed > 0) {

@@ -1,7 +1,8 @@
 // Stand-in for the Unity player loop, and the small stand-in-only API the host drives it with:
 // Frame, Run, Prefab, Reset. A frame is 1/60 s: Start, FixedUpdate in 0.02 s steps with the
-// physics step after them, Update, Invoke and coroutines, LateUpdate, OnGUI, then destroys and
-// scene loads at the end of the frame. Exceptions in the game's scripts are printed, as Unity
+// physics step after them, Update, Invoke and coroutines, LateUpdate, OnRenderImage on the
+// enabled cameras' objects (blank textures, nothing drawn), OnGUI, then destroys and scene loads
+// at the end of the frame. Exceptions in the game's scripts are printed, as Unity
 // logs them, and kept in Engine.errors.
 using System;
 using System.Collections;
@@ -84,6 +85,7 @@ namespace UnityEngine {
       RunInvokes();
       foreach (var co in coroutines.ToList()) if (coroutines.Contains(co) && Ready(co)) Step(co);
       Broadcast("LateUpdate");
+      Render();
       Broadcast("OnGUI");
       foreach (var op in loads.ToList()) {
         op.progress = Math.Min(0.9f, op.progress + 0.3f);
@@ -148,20 +150,31 @@ namespace UnityEngine {
       foreach (var mb in scripts.ToList()) if (mb.started && Live(mb)) Call(mb, message, null);
     }
 
+    // Each enabled camera hands its image to the image effects on its object.
+    static void Render() {
+      foreach (var go in objects.ToList()) {
+        var camera = go.GetComponent<Camera>();
+        if (camera == null || !camera.enabled || !go.activeInHierarchy) continue;
+        foreach (var mb in go.components.OfType<MonoBehaviour>().ToList())
+          if (mb.started && Live(mb)) Send(mb, "OnRenderImage", new RenderTexture(), new RenderTexture());
+      }
+    }
+
     static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
-    static MethodInfo Find(Type type, string name) {
+    static MethodInfo Find(Type type, string name, int arguments) {
       if (methods.TryGetValue((type, name), out var found)) return found;
       for (var t = type; t != null && found == null; t = t.BaseType)
         found = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-          .FirstOrDefault(m => m.Name == name && m.GetParameters().Length <= 1);
+          .FirstOrDefault(m => m.Name == name && m.GetParameters().Length <= arguments);
       return methods[(type, name)] = found;
     }
 
     /// <summary>Calls a method by name, as Unity's messages, Invoke and SendMessage do.</summary>
-    internal static object Call(MonoBehaviour mb, string name, object arg) {
-      var m = Find(mb.GetType(), name);
+    internal static object Call(MonoBehaviour mb, string name, object arg) { return Send(mb, name, arg); }
+    static object Send(MonoBehaviour mb, string name, params object[] args) {
+      var m = Find(mb.GetType(), name, args.Length);
       if (m == null) return null;
-      try { return m.Invoke(mb, m.GetParameters().Length == 1 ? new[] { arg } : null); }
+      try { return m.Invoke(mb, m.GetParameters().Length == 0 ? null : args); }
       catch (TargetInvocationException e) { Report(mb, e.InnerException); return null; }
     }
 
