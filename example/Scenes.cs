@@ -62,6 +62,13 @@ public static class Scenes {
     return go.GetComponent<T>() ?? go.AddComponent<T>();
   }
 
+  // A blank clip for a sound source: looping (music, engine, brake) or a one-shot of 1 s.
+  static void Sound(Component owner, bool loop) {
+    var source = owner.GetComponent<AudioSource>();
+    source.clip = AudioClip.Create(owner.name, 44100, 1, 44100, false);
+    source.loop = loop;
+  }
+
   /// <summary>A blank placeholder for every empty reference of an engine type; an object starts
   /// hidden, as panels and pop-ups do until the scripts show them.</summary>
   static void Fill(Component script) {
@@ -79,12 +86,13 @@ public static class Scenes {
   }
 
   static void MainMenu() {
-    Script<ButtonSoundManager>("ButtonSoundManager", typeof(AudioSource));
+    Sound(Script<ButtonSoundManager>("ButtonSoundManager", typeof(AudioSource)), false);
     Script<adMobManager>("adMobManager");
     Script<chart_Ads>("chart_Ads");
     Script<ObvevelUnityAd>("ObvevelUnityAd");
     Obj("Main Camera", "MainCamera", typeof(Camera));
     var ui = Script<UIController>("UIController", typeof(AudioSource));
+    Sound(ui, true);
     var shop = Script<TrainShop>("TrainShop");
     var levels = Script<LevelLockUnlock>("LevelLockUnlock");
     ui._trainShopScript = shop;
@@ -168,6 +176,7 @@ public static class Scenes {
     speed._uiManagergamePlay = ui;
     slider.onValueChanged.AddListener(value => speed.SliderValueChanged());
     var powerBreak = Script<PowerBreak>("PowerBreak", typeof(AudioSource));
+    Sound(powerBreak, true);
     powerBreak._mySpeedControl = speed;
     powerBreak._sli = slider;
     ui._powerBreak = powerBreak;
@@ -179,7 +188,7 @@ public static class Scenes {
 
     Obj("float_xp_value", "float_xp_value", typeof(Text), typeof(TweenPosition));
     Obj("speed_limit_value", "speed_limit_value", typeof(Text));
-    Script<FailPointSound>("FailSoundPoint", typeof(AudioSource));
+    Sound(Script<FailPointSound>("FailSoundPoint", typeof(AudioSource)), false);
     Script<LevelComplete>("complete_point", typeof(BoxCollider)).tag = "complete_point";
     Script<TrainReverse>("Train Reverser");
     Script<TrainSwitch>("TrainSwitch");
@@ -188,7 +197,7 @@ public static class Scenes {
     Child<TextMesh>("SpeedBoardLimit", board.gameObject).text = "40";
     Script<RoadCrossEntryPoint>("RoadEntry", typeof(BoxCollider));
     Script<RoadExitPoint>("RoadExit", typeof(BoxCollider));
-    Script<PlayHorn>("Horn", typeof(AudioSource));
+    Sound(Script<PlayHorn>("Horn", typeof(AudioSource)), false);
     var sub = Script<SubStation>("SubStation", typeof(BoxCollider));
     sub._subStation_stopper = Script<SubStationStopperDestroy>("SubStationStopper", typeof(BoxCollider)).gameObject;
 
@@ -200,7 +209,7 @@ public static class Scenes {
     aiStart.aiTrainTrack = aiTrack;
     aiStart.signal = Obj("Signal", null, typeof(MeshRenderer));
     aiStart._AITrainSpeed = 10;
-    Script<AISoundPlayPoint>("AISoundPoint", typeof(AudioSource), typeof(BoxCollider));
+    Sound(Script<AISoundPlayPoint>("AISoundPoint", typeof(AudioSource), typeof(BoxCollider)), false);
 
     var junction = Script<DefinedSwitchTrack>("Junction", typeof(BoxCollider));
     junction._currentTrack = tracks.transform.GetChild(2).GetComponent<Track>();
@@ -214,7 +223,7 @@ public static class Scenes {
       Obj(tag, tag, typeof(Camera)).GetComponent<Camera>().enabled = tag == "back_cam" || tag == "interiorview_cam";
     GameObject.FindWithTag("back_cam").transform.localPosition = BackCameraStart;
     Script<CameraSwitch>("CameraSwitch");
-    Script<StationAnnoucementSound>("StationAnnouncement", typeof(AudioSource));
+    Sound(Script<StationAnnoucementSound>("StationAnnouncement", typeof(AudioSource)), false);
   }
 
   // A junction branch under the player tracks, starting where Track 3 ends, turned by `angle`.
@@ -232,7 +241,7 @@ public static class Scenes {
     for (int i = 0; i < 3; i++) {
       var car = Child<TrackCart>("Train " + train + " " + tags[i], root, tags[i], typeof(Rigidbody), typeof(BoxCollider), typeof(AudioSource));
       car.transform.localPosition = new Vector3(0, 0, -12 * i);
-      if (i == 0) Fill(car.gameObject.AddComponent<MyTrainSound>());
+      if (i == 0) { Sound(car, true); Fill(car.gameObject.AddComponent<MyTrainSound>()); }
     }
     return Engine.Prefab(root);
   }

@@ -15,8 +15,8 @@ public class HitDetectByTrain : MonoBehaviour {
 	}
 	void OnCollisionEnter(Collision coll)
 	{
-		// Any collision with an object whose root is named "MyTrain" reloads the current scene.
-		if(coll.transform.root.name == "MyTrain")
+		// Any collision with an object whose root is tagged "my_train" (the player's train) reloads the current scene.
+		if(coll.transform.root.tag == "my_train")
 		{
 			SceneManager.LoadScene(SceneManager.GetActiveScene().name);
 		}

@@ -74,6 +74,13 @@ public class ExtraTests : Play {
     Assert.Same(train._audioClip12, Engine0.GetComponent<AudioSource>().clip);
     Do("trigger AISoundPoint enter ai_engine");
     Assert.True(Active("AISoundPoint").GetComponent<AudioSource>().isPlaying);
+    var horn = Active("Horn").GetComponent<AudioSource>();
+    Do("click PlayHorn.PlayRailwayHorn");
+    Assert.True(horn.isPlaying);
+    Do("wait 2");
+    Assert.False(horn.isPlaying);
+    Do("click PlayHorn.PlayRailwayHorn");
+    Assert.True(horn.isPlaying);
     Do("click UIManagerGamePlay.PauseSoundButton");
     Assert.True(ButtonSoundManager._buttonSoundMannager.GetComponent<AudioSource>().isPlaying);
     Level(1);
@@ -102,17 +109,17 @@ public class ExtraTests : Play {
     Level(2);
     Do("prefs LEVEL_NO=8", "click LoadPrefabs.LoadLevel", "wait 0.1");
     Assert.Equal(9, PlayerPrefs.GetInt("LEVEL_NO"));
-    Assert.NotNull(Active("Level 10"));
-    Assert.Null(Active("Level 2"));
+    Assert.NotNull(Active("Level 10(Clone)"));
+    Assert.Null(Active("Level 2(Clone)"));
     Do("click LoadPrefabs.LoadLevel", "wait 0.1");
     Assert.Equal(0, PlayerPrefs.GetInt("LEVEL_NO"));
-    Assert.NotNull(Active("Level 1"));
+    Assert.NotNull(Active("Level 1(Clone)"));
     Do("click LoadPrefabs.LoadLevel1", "wait 0.1");
     Assert.Equal(1, PlayerPrefs.GetInt("LEVEL_NO"));
     Assert.Equal("_Level2", Scene());
     Do("prefs SELECTED_LEVEL=9", "click LoadPrefabs.LoadAllLevel", "wait 0.1");
-    Assert.NotNull(Active("Level 9"));
-    Assert.Null(Active("Level 2"));
+    Assert.NotNull(Active("Level 9(Clone)"));
+    Assert.Null(Active("Level 2(Clone)"));
   }
 
   [Fact]

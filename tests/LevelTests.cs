@@ -13,7 +13,7 @@ public class LevelTests : Play {
   [Fact]
   public void LevelStartPlacesLevelTrainTimeAndPrize() {
     Level(1, train: 3);
-    Assert.NotNull(Active("Level 1"));
+    Assert.NotNull(Active("Level 1(Clone)"));
     Assert.True(RenderSettings.fog);
     Assert.NotNull(Active("Train 3 player_engine"));
     Assert.Null(Active("Train 1 player_engine"));
@@ -22,7 +22,7 @@ public class LevelTests : Play {
     Assert.Equal(200, UI._givenLevelXP);
     Assert.Equal(new Vector3(140, 16, 0), UI._pauseSoundButton.transform.localPosition);
     Level(4);
-    Assert.NotNull(Active("Level 4"));
+    Assert.NotNull(Active("Level 4(Clone)"));
     Assert.False(RenderSettings.fog);
     Assert.Same(Get<LoadPrefabs>()._46, RenderSettings.skybox);
     NoErrors();

@@ -99,17 +99,24 @@ public class MenuTests : Play {
 
   [Fact]
   public void StorePanelOpensAndCloses() {
+    var tap = ButtonSoundManager._buttonSoundMannager.GetComponent<AudioSource>();
     Do("click UIController.MenuStoreButton");
+    Assert.True(tap.isPlaying);
     Assert.NotNull(Active("_StorePanel"));
     Assert.Null(Active("_MainMenuPanel"));
+    Do("wait 2");
+    Assert.False(tap.isPlaying);
     Do("click UIController.StoreBackButton");
+    Assert.True(tap.isPlaying);
     Assert.Null(Active("_StorePanel"));
     Assert.NotNull(Active("_MainMenuPanel"));
   }
 
   [Fact]
   public void RewardedVideosGiveCoinsAndFiveUnlockTrainTwo() {
-    Do("click UIController.MenuFreeCashButton", "click UIController.GarageFreeCashButton");
+    Do("click UIController.MenuFreeCashButton");
+    Assert.Equal(200, PlayerPrefs.GetInt("TOTAL_COIN"));
+    Do("wait 3", "click UIController.MenuFreeCashButton", "click UIController.GarageFreeCashButton");
     Assert.Equal(600, PlayerPrefs.GetInt("TOTAL_COIN"));
     Do("click UIController.StoreRewardedVideo");
     Assert.Equal(1100, PlayerPrefs.GetInt("TOTAL_COIN"));
@@ -150,7 +157,10 @@ public class MenuTests : Play {
   [Fact]
   public void SplashShowsOnlyOnTheFirstMenuOfARun() {
     Assert.True(adMobManager.myAdmobInstance.startupAdShown);
+    Assert.NotNull(Active("splashScreen"));
+    Do("wait 3");
     Assert.Null(Active("splashScreen"));
+    Scenes.Start();
     Do("load Main Menu");
     Assert.Null(Active("splashScreen"));
   }

@@ -1,12 +1,13 @@
-// Stand-ins for the ad services, plain. Unity Ads: a rewarded video is always ready and plays to
-// the end. Google Mobile Ads and Chartboost: interstitials load, show and close; nothing is shown.
+// Stand-ins for the ad services, plain. Unity Ads: the rewarded video has loaded, and is ready,
+// 3 s into the run (unscaled time), and plays to the end. Google Mobile Ads and Chartboost:
+// interstitials load, show and close; nothing is shown.
 using System;
 
 namespace UnityEngine.Advertisements {
   public enum ShowResult { Failed, Skipped, Finished }
   public class ShowOptions { public Action<ShowResult> resultCallback; }
   public static class Advertisement {
-    public static bool IsReady(string placementId) { return true; }
+    public static bool IsReady(string placementId) { return Time.unscaledTime >= 3; }
     public static void Show(string placementId, ShowOptions options) { options?.resultCallback?.Invoke(ShowResult.Finished); }
   }
 }

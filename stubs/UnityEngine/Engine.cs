@@ -257,6 +257,7 @@ namespace UnityEngine {
       var map = new Dictionary<Object, Object>();
       var copies = new List<Component>();
       var root = CloneTree(original, null, map, copies);
+      root.name = original.name + "(Clone)";
       root.transform.localPosition = position;
       root.transform.localRotation = rotation;
       foreach (var c in copies) {

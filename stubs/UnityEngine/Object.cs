@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.Object, GameObject, Component and Behaviour: names, Unity's null for
-// destroyed objects, Destroy at the end of the frame, DontDestroyOnLoad, Instantiate as a deep clone.
+// destroyed objects, Destroy at the end of the frame, DontDestroyOnLoad, Instantiate as a deep clone
+// whose root is named "<name>(Clone)".
 using System;
 using System.Collections.Generic;
 using System.Linq;

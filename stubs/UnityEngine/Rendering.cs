@@ -1,5 +1,6 @@
 // Stand-in for Unity's renderer, sound card and web requests, plain: nothing is drawn or heard.
-// Camera.main is the enabled camera tagged MainCamera; AudioSource keeps its playing state.
+// Camera.main is the enabled camera tagged MainCamera. An AudioSource plays its clip for the clip's
+// length (unscaled time), or until paused when it loops; with no clip it plays nothing.
 using System.Linq;
 
 namespace UnityEngine {
@@ -51,13 +52,22 @@ namespace UnityEngine {
     public static void Label(Rect position, string text, GUIStyle style) { }
   }
 
-  public class AudioClip : Object { }
+  public class AudioClip : Object {
+    int samples, frequency;
+    public float length { get { return frequency == 0 ? 0 : (float)samples / frequency; } }
+    public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream) {
+      return new AudioClip { name = name, samples = lengthSamples, frequency = frequency };
+    }
+  }
   public class AudioSource : Behaviour {
     public AudioClip clip;
     public float volume = 1;
-    public bool isPlaying { get; private set; }
-    public void Play() { isPlaying = true; }
-    public void Pause() { isPlaying = false; }
+    public bool loop;
+    bool playing;
+    float started;
+    public bool isPlaying { get { return playing && clip != null && (loop || Time.unscaledTime - started < clip.length); } }
+    public void Play() { playing = clip != null; started = Time.unscaledTime; }
+    public void Pause() { playing = false; }
   }
   public static class AudioListener { public static bool pause; }
 
