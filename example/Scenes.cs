@@ -195,8 +195,11 @@ public static class Scenes {
 
     var board = Script<SpeedManager>("SpeedBoard", typeof(BoxCollider));
     Child<TextMesh>("SpeedBoardLimit", board.gameObject).text = "40";
-    Script<RoadCrossEntryPoint>("RoadEntry", typeof(BoxCollider));
-    Script<RoadExitPoint>("RoadExit", typeof(BoxCollider));
+    // Two road crossings, each an entry and an exit point; one horn for both.
+    foreach (var crossing in new[] { "", "2" }) {
+      Script<RoadCrossEntryPoint>("RoadEntry" + crossing, typeof(BoxCollider));
+      Script<RoadExitPoint>("RoadExit" + crossing, typeof(BoxCollider));
+    }
     Sound(Script<PlayHorn>("Horn", typeof(AudioSource)), false);
     var sub = Script<SubStation>("SubStation", typeof(BoxCollider));
     sub._subStation_stopper = Script<SubStationStopperDestroy>("SubStationStopper", typeof(BoxCollider)).gameObject;

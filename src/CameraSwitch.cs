@@ -60,7 +60,7 @@ public class CameraSwitch : MonoBehaviour {
 
 			case 1:
 			_selectedCamera = 2;
-			_OrbitOn = true;
+			_OrbitOn = false;
 			AllCam[2].enabled = true;
 			AllCam[3].enabled = false;
 			AllCam[4].enabled = false;
@@ -70,7 +70,7 @@ public class CameraSwitch : MonoBehaviour {
 		
 			case 2:
 			_selectedCamera = 3;
-			_OrbitOn = false;
+			_OrbitOn = true;
 			AllCam[3].enabled = true;
 			AllCam[4].enabled = false;
 			AllCam[0].enabled = false;

@@ -161,7 +161,7 @@ public class DoorOut : MonoBehaviour
 		
 			Vector3 position = WalkingPass1_2.transform.position ;
 			
-			if(position.x ==  -17.23f)
+			if(Mathf.Approximately(position.x, -17.23f))
 			{ 
 				passangerOutMsg.SetActive(false);
 				movement1 = false ;
@@ -180,7 +180,7 @@ public class DoorOut : MonoBehaviour
 			}	
 		
 			Vector3 position = WalkingPass2_2.transform.position ;
-			if(position.x ==  -16.22f)
+			if(Mathf.Approximately(position.x, -16.22f))
 			{
 				passangerOutMsg.SetActive(false);
 				
@@ -201,7 +201,7 @@ public class DoorOut : MonoBehaviour
 			}
 			
 			Vector3 position = WalkingPass3_2.transform.position ;	
-			if(position.x ==  -16.24f)
+			if(Mathf.Approximately(position.x, -16.24f))
 			{
 				passangerOutMsg.SetActive(false);
 				levelmove = true;
@@ -221,7 +221,7 @@ public class DoorOut : MonoBehaviour
 			
 			
 			Vector3 position = WalkingPass4_2.transform.position ;
-			if(position.x ==  -17.58f)
+			if(Mathf.Approximately(position.x, -17.58f))
 			{
 				passangerOutMsg.SetActive(false);
 				levelmove = true;
@@ -240,7 +240,7 @@ public class DoorOut : MonoBehaviour
 			}
 			
 			Vector3 position = WalkingPass5.transform.position ;
-			if(position.x ==  -16.24f)
+			if(Mathf.Approximately(position.x, -16.24f))
 			{
 				passangerOutMsg.SetActive(false);
 				levelmove = true;
@@ -259,7 +259,7 @@ public class DoorOut : MonoBehaviour
 			}
 			
 			Vector3 position = WalkingPass6.transform.position ;		
-			if(position.x ==  -16.24f)
+			if(Mathf.Approximately(position.x, -16.24f))
 			{
 				passangerOutMsg.SetActive(false);
 				levelmove = true;

@@ -127,7 +127,7 @@ public class Dooropen : MonoBehaviour {
 			tweenManwalk.PlayForward ();
 			Vector3 currentlocation = manwalk.transform.position;
 
-			if (currentlocation.x == -10.47f) {
+			if (Mathf.Approximately(currentlocation.x, -10.47f)) {
 				manwalk.SetActive (false);
 				manwalk_sitting.SetActive (true);
 				Close_DoorButton.GetComponent<Image> ().enabled = true;
@@ -150,7 +150,7 @@ public class Dooropen : MonoBehaviour {
 			tweenwomenwalk6.PlayForward ();
 			Vector3 currentlocation = womenwalk6.transform.position;
 
-			if (currentlocation.x == -10.4f) {
+			if (Mathf.Approximately(currentlocation.x, -10.4f)) {
 				womenwalk6.SetActive (false);
 				womenwalk6_sitting.SetActive (true);
 				Close_DoorButton.GetComponent<Image> ().enabled = true;
@@ -163,7 +163,7 @@ public class Dooropen : MonoBehaviour {
 			tweenwomenwalk5.PlayForward ();
 			Vector3 currentlocation = womenwalk5.transform.position;
 
-			if (currentlocation.x == -9.94f) {
+			if (Mathf.Approximately(currentlocation.x, -9.94f)) {
 				womenwalk5.SetActive (false);
 				womenwalk5_sitting.SetActive (true);
 				Close_DoorButton.GetComponent<Image> ().enabled = true;
@@ -176,7 +176,7 @@ public class Dooropen : MonoBehaviour {
 			tweenwomenwalk.PlayForward ();
 			Vector3 currentlocation = womenwalk4.transform.position;
 
-			if (currentlocation.x == -10.81f) {
+			if (Mathf.Approximately(currentlocation.x, -10.81f)) {
 				womenwalk4.SetActive (false);
 				womenwalk4_sitting.SetActive (true);
 				Close_DoorButton.GetComponent<Image> ().enabled = true;
@@ -189,7 +189,7 @@ public class Dooropen : MonoBehaviour {
 			tweenwomenwalk2.PlayForward ();
 			Vector3 currentlocation = womenwalk2.transform.position;
 
-			if (currentlocation.x == -10.63f) {
+			if (Mathf.Approximately(currentlocation.x, -10.63f)) {
 				womenwalk2.SetActive (false);
 				womenwalk2_sitting.SetActive (true);
 				Close_DoorButton.GetComponent<Image> ().enabled = true;
@@ -200,7 +200,7 @@ public class Dooropen : MonoBehaviour {
 		if (Manwalk3) {
 			womenwalk3.GetComponent<Animator> ().enabled = true;
 			tweenwomenwalk3.PlayForward ();
-			if (womenwalk3.transform.position.x == -10.488f) {
+			if (Mathf.Approximately(womenwalk3.transform.position.x, -10.488f)) {
 				womenwalk3.SetActive (false);
 				womenwalk3_sitting.SetActive (true);
 				Close_DoorButton.GetComponent<Image> ().enabled = true;
@@ -354,11 +354,13 @@ public class Dooropen : MonoBehaviour {
 	{
 		PausePanel.SetActive(false);
 		Time.timeScale = 1;
+		AudioListener.pause = false;
 	}
 	public void Retry_Door()
 	{
 		SceneManager.LoadScene("_Door");
 		Time.timeScale = 1;
+		AudioListener.pause = false;
 	}
 	public void PauseSoundButton(){
 		if (PlayerPrefs.GetString ("SOUND").Contains ("ON")) {

@@ -56,7 +56,7 @@ public class LevelComplete : MonoBehaviour
 				}
 			}
 			else
-			if(coll.gameObject.GetComponent<Rigidbody>().velocity == Vector3.zero && LevelFailed._levelFail == false && _levelCompleted == false)
+			if(coll.gameObject.GetComponent<Rigidbody>().velocity != Vector3.zero && LevelFailed._levelFail == false && _levelCompleted == false)
 			{
 				CancelInvoke("InvokeCalling");
 				print("ni");

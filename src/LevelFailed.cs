@@ -37,8 +37,9 @@ public class LevelFailed : MonoBehaviour
 				_UiManagergamePlay._speedSlider.value = 0;
               coll.gameObject.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			  GameObject.FindWithTag("player_engine").GetComponent<Rigidbody>().isKinematic = true;
-				// A zero-delay Invoke still defers the call, so _levelFail is not yet true during
-				// the rest of this handler.
+				// A zero-delay Invoke still defers the call, so _levelFail is set here for the
+				// parts that enter before it runs.
+				_levelFail = true;
 				Invoke("InvokeCallingCrashFail",0);		
 			
 			  	  _UiManagergamePlay.GetCrashObject(this.gameObject);

@@ -66,13 +66,13 @@ public class LoadPrefabs : MonoBehaviour
 
 		Scene currentScene = SceneManager.GetActiveScene();
 		//increase level count
-		if (PlayerPrefs.GetInt("LEVEL_NO") != _level.Count)
+		if (PlayerPrefs.GetInt("LEVEL_NO") != _totalLevel)
 		{
 			PlayerPrefs.SetInt("LEVEL_NO", PlayerPrefs.GetInt("LEVEL_NO") + 1);
 			SceneManager.LoadScene(currentScene.buildIndex);
 		}
 		//set level count to favrorite if all level are completed
-		else if(PlayerPrefs.GetInt("LEVEL_NO") == _level.Count)
+		else if(PlayerPrefs.GetInt("LEVEL_NO") == _totalLevel)
 		{
 			PlayerPrefs.SetInt("LEVEL_NO", 0);
 			SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);

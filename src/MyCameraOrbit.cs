@@ -31,7 +31,7 @@ public class MyCameraOrbit : MonoBehaviour
 
         angles = transform.eulerAngles;
         x = angles.y;
-        y = angles.x;
+        y = angles.x > 180 ? angles.x - 360 : angles.x;
 
     }
 
@@ -43,10 +43,10 @@ public class MyCameraOrbit : MonoBehaviour
             if (Input.touchCount == 0)
             {
                 // With no touch, the angles are re-read from the transform so the next drag
-                // resumes from the current view without a jump.
+                // resumes from the current view without a jump; a pitch that reads 350 is -10.
                 angles = transform.eulerAngles;
                 x = angles.y;
-                y = angles.x;
+                y = angles.x > 180 ? angles.x - 360 : angles.x;
             }
 
             // If there is one touch on the device...

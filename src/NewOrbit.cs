@@ -36,7 +36,7 @@ public class NewOrbit : MonoBehaviour
     {
         Vector3 angles = transform.eulerAngles;
         x = angles.y;
-        y = angles.x;
+        y = angles.x > 180 ? angles.x - 360 : angles.x;
 
     }
 
@@ -67,14 +67,14 @@ public class NewOrbit : MonoBehaviour
                 curDist = Vector2.Distance(touchZero.position, touchOne.position);
                 // Spreading the fingers adds the distance between their deltas times pinchSpeed /
                 // 10: a gap of 20 with pinchSpeed 1 adds 2 units. Pinching removes the same
-                // amount.
+                // amount, down to minDistance.
                 if (curDist > lastDist)
                 {
                     distance += (Vector2.Distance(touchZero.deltaPosition, touchOne.deltaPosition) * pinchSpeed) / 10;
                 }
                 else
                 {
-                    distance -= (Vector2.Distance(touchZero.deltaPosition, touchOne.deltaPosition) * pinchSpeed) / 10;
+                    distance = Mathf.Max(distance - (Vector2.Distance(touchZero.deltaPosition, touchOne.deltaPosition) * pinchSpeed) / 10, minDistance);
                 }
 
                 lastDist = curDist;

@@ -77,7 +77,7 @@ public class OrbitCameraOnSwipe : MonoBehaviour
         if (isPanning)
         {
             Vector3 pos = Camera.main.ScreenToViewportPoint(Input.mousePosition - mouseOrigin);
-            Vector3 move = new Vector3(pos.y * panSpeed, pos.x * panSpeed, 0);
+            Vector3 move = new Vector3(pos.x * panSpeed, pos.y * panSpeed, 0);
             Quaternion direction = Quaternion.LookRotation(transform.forward, transform.up);
             move = direction * move;
 

@@ -42,6 +42,7 @@ public class RoadExitPoint : MonoBehaviour
 				}
 					
 			}
+			PlayHorn._hornPlayCount = 0;//the horn counts for this crossing only
 		}
 	}
 }

@@ -136,6 +136,46 @@ public class TrainShop : MonoBehaviour
                 }
                 _train1BUY.sprite = _trainSELECT;
                 break;
+            case 5:
+                _train5BUY.sprite = _trainSELECTED;
+                if (PlayerPrefs.GetInt("TRAIN2") == 1)
+                {
+                    _train2BUY.sprite = _trainSELECT;
+                }
+                if (PlayerPrefs.GetInt("TRAIN3") == 1)
+                {
+                    _train3BUY.sprite = _trainSELECT;
+                }
+                if (PlayerPrefs.GetInt("TRAIN4") == 1)
+                {
+                    _train4BUY.sprite = _trainSELECT;
+                }
+                if (PlayerPrefs.GetInt("TRAIN6") == 1)
+                {
+                    _train6BUY.sprite = _trainSELECT;
+                }
+                _train1BUY.sprite = _trainSELECT;
+                break;
+            case 6:
+                _train6BUY.sprite = _trainSELECTED;
+                if (PlayerPrefs.GetInt("TRAIN2") == 1)
+                {
+                    _train2BUY.sprite = _trainSELECT;
+                }
+                if (PlayerPrefs.GetInt("TRAIN3") == 1)
+                {
+                    _train3BUY.sprite = _trainSELECT;
+                }
+                if (PlayerPrefs.GetInt("TRAIN4") == 1)
+                {
+                    _train4BUY.sprite = _trainSELECT;
+                }
+                if (PlayerPrefs.GetInt("TRAIN5") == 1)
+                {
+                    _train5BUY.sprite = _trainSELECT;
+                }
+                _train1BUY.sprite = _trainSELECT;
+                break;
 
 
         }

@@ -131,6 +131,7 @@ public class UIController : MonoBehaviour {
     PlayGamesPlatform.InitializeInstance(new PlayGamesClientConfiguration.Builder().Build());
     PlayGamesPlatform.Activate();
     Social.localUser.Authenticate((bool success) => {
+      if (!success) return;
       profileName.text = Social.localUser.userName;
       garageProfileName.text = Social.localUser.userName;
       PlayerPrefs.SetString("PROFILE_NAME", Social.localUser.userName.ToString());
@@ -308,7 +309,7 @@ public class UIController : MonoBehaviour {
       _garageRightMoveButton.SetActive(false);
     }
 
-    if (_MainMenuPanel.activeInHierarchy && Input.GetKey (KeyCode.Escape) && AboutInfo==false) {
+    if (_MainMenuPanel.activeInHierarchy && Input.GetKeyDown (KeyCode.Escape) && AboutInfo==false) {
       MenuExitButton();
     }
   }
@@ -693,6 +694,14 @@ public class UIController : MonoBehaviour {
       break;
     case 4:
       _moveValueGarageCamera = 120;
+      GarageLeftMoveButton();
+      break;
+    case 5:
+      _moveValueGarageCamera = 150;
+      GarageLeftMoveButton();
+      break;
+    case 6:
+      _moveValueGarageCamera = 180;
       GarageLeftMoveButton();
       break;
     }

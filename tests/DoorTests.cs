@@ -41,14 +41,17 @@ public class DoorTests : Play {
     Do("click Dooropen.PauseGame");
     Assert.NotNull(Active("PausePanel"));
     Assert.Equal(0, Time.timeScale);
+    Assert.True(AudioListener.pause);
     Do("click Dooropen.PauseSoundButton");
     Assert.Equal("OFF", PlayerPrefs.GetString("SOUND"));
     Assert.NotNull(Active("sound_off"));
     Do("click Dooropen.Continue_Door");
     Assert.Null(Active("PausePanel"));
     Assert.Equal(1, Time.timeScale);
-    Do("click Dooropen.Retry_Door");
+    Assert.False(AudioListener.pause);
+    Do("click Dooropen.PauseGame", "click Dooropen.Retry_Door");
     Assert.Equal("_Door", Scene());
+    Assert.False(AudioListener.pause);
     Do("click Dooropen.Home_Door");
     Assert.Equal("Main Menu", Scene());
   }

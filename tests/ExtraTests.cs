@@ -12,11 +12,14 @@ public class ExtraTests : Play {
   [Fact]
   public void TouchOrbitTurnsOnlyWhileOrbitIsOn() {
     Level(1);
-    Do("add OrbitCam MyCameraOrbit", "touch 10 0");
+    Do("add OrbitCam MyCameraOrbit", "click CameraSwitch.MyMoreCameraSwitch", "click CameraSwitch.MyMoreCameraSwitch", "touch 10 0");
     Assert.Equal(0, Added("OrbitCam").eulerAngles.y, 3);
-    Do("click CameraSwitch.MyMoreCameraSwitch", "click CameraSwitch.MyMoreCameraSwitch", "touch 10 0");
+    Do("click CameraSwitch.MyMoreCameraSwitch", "touch 10 0");
     Assert.Equal(10, Added("OrbitCam").eulerAngles.y, 3);
     Assert.Equal(Engine0.transform.position + Quaternion.Euler(0, 10, 0) * new Vector3(0, 1, -10), Added("OrbitCam").position);
+    // Pitched up, finger lifted: the next drag goes on from -10, not from the upper limit.
+    Do("touch 0 10", "wait 0.1", "touch 10 0");
+    Assert.Equal(350, Added("OrbitCam").eulerAngles.x, 3);
   }
 
   [Fact]
@@ -27,6 +30,8 @@ public class ExtraTests : Play {
     var orbit = Added("PinchCam").GetComponent<NewOrbit>();
     Do("touch 10 0 -10 0");
     Assert.Equal(22, orbit.distance, 3);
+    Do("touch 150 0 50 0", "touch 150 0 50 0");
+    Assert.Equal(orbit.minDistance, orbit.distance, 3);
   }
 
   [Fact]
@@ -35,6 +40,9 @@ public class ExtraTests : Play {
     Do("add MouseCam OrbitCameraOnSwipe", "mouse 0 128 0");
     Assert.NotEqual(0, Added("MouseCam").GetComponent<Rigidbody>().angularVelocity.y);
     Assert.NotEqual(0, Added("MouseCam").eulerAngles.y);
+    Do("add PanCam OrbitCameraOnSwipe", "mouse 1 128 0");
+    Assert.True(Added("PanCam").GetComponent<Rigidbody>().velocity.x > 0);
+    Assert.Equal(0, Added("PanCam").GetComponent<Rigidbody>().velocity.y, 3);
   }
 
   [Fact]
@@ -63,6 +71,8 @@ public class ExtraTests : Play {
     Do("add orbit_cam NewOrbit", "touch 0 -5", "add orbit_cam RotationBoundInY", "touch 10 0");
     Assert.Equal(8, Added("orbit_cam").localEulerAngles.x, 2);
     Assert.Equal(50, Added("orbit_cam").localEulerAngles.y, 2);
+    Do("add driver_cam NewOrbit", "touch 0 5", "add driver_cam RotationBoundInY", "touch 10 0");
+    Assert.Equal(352, Added("driver_cam").localEulerAngles.x, 2);
   }
 
   [Fact]
@@ -117,6 +127,8 @@ public class ExtraTests : Play {
     Do("click LoadPrefabs.LoadLevel1", "wait 0.1");
     Assert.Equal(1, PlayerPrefs.GetInt("LEVEL_NO"));
     Assert.Equal("_Level2", Scene());
+    Do("prefs LEVEL_NO=9", "click LoadPrefabs.LoadLevel1", "wait 0.1");
+    Assert.Equal(0, PlayerPrefs.GetInt("LEVEL_NO"));
     Do("prefs SELECTED_LEVEL=9", "click LoadPrefabs.LoadAllLevel", "wait 0.1");
     Assert.NotNull(Active("Level 9(Clone)"));
     Assert.Null(Active("Level 2(Clone)"));
@@ -130,6 +142,12 @@ public class ExtraTests : Play {
     Assert.True(Engine0.GetComponent<Rigidbody>().velocity.z > 1);
     Assert.StartsWith("Velo : ", control._SpeedText.text);
     Assert.StartsWith("Force : ", control._ForceText.text);
+    // Held at the slider: each push starts small again, so the speed does not run away.
+    Do("wait 10");
+    for (int i = 0; i < 10; i++) {
+      Do("wait 0.3");
+      Assert.InRange(Engine0.GetComponent<Rigidbody>().velocity.magnitude, 9, 11);
+    }
     float target = control._allTrack[0].acceleration.targetSpeed;
     Do("click ControllSpeed.SpeedManage");
     Assert.True(control._allTrack[0].acceleration.targetSpeed > target);

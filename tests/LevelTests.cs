@@ -67,6 +67,8 @@ public class LevelTests : Play {
     Level(1);
     Do("trigger RoadEntry enter player_engine", "click PlayHorn.PlayRailwayHorn", "trigger RoadExit enter player_engine");
     Assert.Equal(350, UI._givenLevelXP);
+    Do("trigger RoadEntry2 enter player_engine", "trigger RoadExit2 enter player_engine");
+    Assert.Equal(250, UI._givenLevelXP);
     Level(1);
     Do("trigger RoadEntry enter player_engine", "trigger RoadExit enter player_engine");
     Assert.Equal(100, UI._givenLevelXP);
@@ -258,7 +260,7 @@ public class LevelTests : Play {
       Do("click CameraSwitch.MyMoreCameraSwitch");
       Assert.Single(cams, c => c.enabled);
       Assert.True(cams[i % 5].enabled);
-      Assert.Equal(i == 2, CameraSwitch._OrbitOn);
+      Assert.Equal(i == 3, CameraSwitch._OrbitOn);
     }
   }
 }

@@ -95,6 +95,11 @@ public class MenuTests : Play {
     Do("click UIController.UnlockTrain 6", "click TrainShop.Train1", "click TrainShop.Train6");
     Assert.Equal(1, PlayerPrefs.GetInt("TRAIN6"));
     Assert.Equal(6, PlayerPrefs.GetInt("SELECTED_TRAIN"));
+    Do("load Main Menu");
+    var shop = Get<TrainShop>();
+    Assert.Same(shop._trainSELECTED, shop._train6BUY.sprite);
+    Assert.Same(shop._trainSELECT, shop._train1BUY.sprite);
+    Assert.Same(shop._trainSELECT, shop._train2BUY.sprite);
   }
 
   [Fact]

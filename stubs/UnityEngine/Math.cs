@@ -106,6 +106,9 @@ namespace UnityEngine {
     public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
     public static float Floor(float f) { return (float)Math.Floor(f); }
     public static float Abs(float f) { return Math.Abs(f); }
+    public static float Max(float a, float b) { return a > b ? a : b; }
+    // Equal within a millionth of the larger value, or within a few of the smallest floats near 0.
+    public static bool Approximately(float a, float b) { return Abs(b - a) < Max(1e-6f * Max(Abs(a), Abs(b)), float.Epsilon * 8); }
     public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
     public static float Clamp01(float value) { return Clamp(value, 0, 1); }
   }

@@ -54,6 +54,10 @@ namespace ZenFulcrum.Track
 					{
 						AppliedForce();
 					}
+					else
+					{
+						t = 0;
+					}
 				}
 				break;
 
@@ -108,10 +112,10 @@ namespace ZenFulcrum.Track
 		}
 		public void AppliedForce()
 		{
-			// t only grows here, so each impulse gets larger with total time spent below target.
-			// After 2 seconds each frame adds 2 along world forward, whatever the heading.
+			// t grows while the speed stays below the slider and is reset once it is reached, so
+			// after 2 seconds below it each frame adds 2 along the cart's heading.
 			t+= Time.deltaTime;
-			rrb.AddForce(Vector3.forward * t,ForceMode.Impulse);
+			rrb.AddForce(rrb.transform.forward * t,ForceMode.Impulse);
 		}
 	}
 }
