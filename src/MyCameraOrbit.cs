@@ -31,7 +31,7 @@ public class MyCameraOrbit : MonoBehaviour
 
         angles = transform.eulerAngles;
         x = angles.y;
-        y = angles.x > 180 ? angles.x - 360 : angles.x;
+        y = Mathf.DeltaAngle(0, angles.x);
 
     }
 
@@ -46,7 +46,7 @@ public class MyCameraOrbit : MonoBehaviour
                 // resumes from the current view without a jump; a pitch that reads 350 is -10.
                 angles = transform.eulerAngles;
                 x = angles.y;
-                y = angles.x > 180 ? angles.x - 360 : angles.x;
+                y = Mathf.DeltaAngle(0, angles.x);
             }
 
             // If there is one touch on the device...

@@ -36,7 +36,7 @@ public class NewOrbit : MonoBehaviour
     {
         Vector3 angles = transform.eulerAngles;
         x = angles.y;
-        y = angles.x > 180 ? angles.x - 360 : angles.x;
+        y = Mathf.DeltaAngle(0, angles.x);
 
     }
 

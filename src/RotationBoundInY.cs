@@ -17,9 +17,9 @@ public class RotationBoundInY : MonoBehaviour {
 	{
 		// x and z keep their starting values as signed angles (350 is -10), clamped to ±8 degrees.
 		// Only y follows the transform each frame.
-		_rotation.x = Mathf.Clamp(_rotation.x > 180 ? _rotation.x - 360 : _rotation.x,-8,8);
+		_rotation.x = Mathf.Clamp(Mathf.DeltaAngle(0, _rotation.x),-8,8);
 		_rotation.y = transform.localEulerAngles.y;
-		_rotation.z = Mathf.Clamp(_rotation.z > 180 ? _rotation.z - 360 : _rotation.z,-8,8);
+		_rotation.z = Mathf.Clamp(Mathf.DeltaAngle(0, _rotation.z),-8,8);
 
 		transform.localEulerAngles = _rotation;
 	}

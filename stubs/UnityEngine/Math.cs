@@ -109,6 +109,12 @@ namespace UnityEngine {
     public static float Max(float a, float b) { return a > b ? a : b; }
     // Equal within a millionth of the larger value, or within a few of the smallest floats near 0.
     public static bool Approximately(float a, float b) { return Abs(b - a) < Max(1e-6f * Max(Abs(a), Abs(b)), float.Epsilon * 8); }
+    // The shortest turn from current to target, between -180 and 180: DeltaAngle(0, 350) is -10.
+    public static float DeltaAngle(float current, float target) {
+      float delta = (target - current) % 360;
+      if (delta < 0) delta += 360;
+      return delta > 180 ? delta - 360 : delta;
+    }
     public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
     public static float Clamp01(float value) { return Clamp(value, 0, 1); }
   }
