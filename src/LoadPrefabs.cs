@@ -42,14 +42,14 @@ public class LoadPrefabs : MonoBehaviour
         if (PlayerPrefs.GetInt("LEVEL_NO") != _totalLevel)
         {
             PlayerPrefs.SetInt("LEVEL_NO", PlayerPrefs.GetInt("LEVEL_NO") + 1);
-			_temp = (GameObject)Instantiate(_level[PlayerPrefs.GetInt("LEVEL_NO")], Vector3.zero, Quaternion.identity);
+			_temp = Instantiate(_level[PlayerPrefs.GetInt("LEVEL_NO")], Vector3.zero, Quaternion.identity);
         }
         //set level count to favrorite if all level are completed
         else if (PlayerPrefs.GetInt("LEVEL_NO") == _totalLevel)
         {
 
             PlayerPrefs.SetInt("LEVEL_NO", 0);
-			_temp = (GameObject)Instantiate(_level[PlayerPrefs.GetInt("LEVEL_NO")], Vector3.zero, Quaternion.identity);
+			_temp = Instantiate(_level[PlayerPrefs.GetInt("LEVEL_NO")], Vector3.zero, Quaternion.identity);
 
         }
     }
@@ -96,7 +96,7 @@ public class LoadPrefabs : MonoBehaviour
 						switch (PlayerPrefs.GetInt("SELECTED_LEVEL").ToString())
                           {
 						case "1":
-							_temp = (GameObject)Instantiate(_level[0], Vector3.zero, Quaternion.identity);
+							_temp = Instantiate(_level[0], Vector3.zero, Quaternion.identity);
 							RenderSettings.fog = true;
 							RenderSettings.fogColor = new Color(248.0f / 255.0f, 173.0f / 255.0f, 120.0f / 255.0f);
 							RenderSettings.fogMode = FogMode.Linear;
@@ -105,47 +105,47 @@ public class LoadPrefabs : MonoBehaviour
 							
 							break;
 						case "2":
-							_temp = (GameObject)Instantiate(_level[1], Vector3.zero, Quaternion.identity);
+							_temp = Instantiate(_level[1], Vector3.zero, Quaternion.identity);
 							RenderSettings.skybox = _12370;
 							RenderSettings.fog = false;
 							break;
 						case "3":
-							_temp = (GameObject)Instantiate(_level[2], Vector3.zero, Quaternion.identity);
+							_temp = Instantiate(_level[2], Vector3.zero, Quaternion.identity);
 							RenderSettings.skybox = _12370;
 							RenderSettings.fog = false;
 							break;
 						case "4":
-							_temp = (GameObject)Instantiate(_level[3], Vector3.zero, Quaternion.identity);
+							_temp = Instantiate(_level[3], Vector3.zero, Quaternion.identity);
 							RenderSettings.skybox = _46;
 							RenderSettings.fog = false;
 							break;
 						case "5":
-							_temp = (GameObject)Instantiate(_level[4], Vector3.zero, Quaternion.identity);
+							_temp = Instantiate(_level[4], Vector3.zero, Quaternion.identity);
 							RenderSettings.skybox = _58;
 						RenderSettings.fog = false;
 						break;
 						case "6":
-							_temp = (GameObject)Instantiate(_level[5], Vector3.zero, Quaternion.identity);
+							_temp = Instantiate(_level[5], Vector3.zero, Quaternion.identity);
 							RenderSettings.skybox = _46;
 						RenderSettings.fog = false;
 						break;
 						case "7":
-							_temp = (GameObject)Instantiate(_level[6], Vector3.zero, Quaternion.identity);
+							_temp = Instantiate(_level[6], Vector3.zero, Quaternion.identity);
 							RenderSettings.skybox = _12370;
 						RenderSettings.fog = false;
 						break;
 						case "8":
-							_temp = (GameObject)Instantiate(_level[7], Vector3.zero, Quaternion.identity);
+							_temp = Instantiate(_level[7], Vector3.zero, Quaternion.identity);
 							RenderSettings.skybox = _58;
 						RenderSettings.fog = false;
 						break;
 						case "9":
-							_temp = (GameObject)Instantiate(_level[8], Vector3.zero, Quaternion.identity);
+							_temp = Instantiate(_level[8], Vector3.zero, Quaternion.identity);
 							RenderSettings.skybox = _9;
 						RenderSettings.fog = false;
 						break;
 						case "10":
-							_temp = (GameObject)Instantiate(_level[9], Vector3.zero, Quaternion.identity);
+							_temp = Instantiate(_level[9], Vector3.zero, Quaternion.identity);
 							RenderSettings.skybox = _12370;
 						RenderSettings.fog = false;
 						break;
@@ -169,7 +169,7 @@ public class LoadPrefabs : MonoBehaviour
 			switch (PlayerPrefs.GetInt("SELECTED_LEVEL").ToString())
 			{
 			case "1":
-				_temp = (GameObject)Instantiate(_level[0], Vector3.zero, Quaternion.identity);
+				_temp = Instantiate(_level[0], Vector3.zero, Quaternion.identity);
 				RenderSettings.fog = true;
 				RenderSettings.fogColor = new Color(248.0f / 255.0f, 173.0f / 255.0f, 120.0f / 255.0f);
 				RenderSettings.fogMode = FogMode.Linear;
@@ -178,47 +178,47 @@ public class LoadPrefabs : MonoBehaviour
 				
 				break;
 			case "2":
-				_temp = (GameObject)Instantiate(_level[1], Vector3.zero, Quaternion.identity);
+				_temp = Instantiate(_level[1], Vector3.zero, Quaternion.identity);
 				RenderSettings.skybox = _12370;
 				RenderSettings.fog = false;
 				break;
 			case "3":
-				_temp = (GameObject)Instantiate(_level[2], Vector3.zero, Quaternion.identity);
+				_temp = Instantiate(_level[2], Vector3.zero, Quaternion.identity);
 				RenderSettings.skybox = _12370;
 				RenderSettings.fog = false;
 				break;
 			case "4":
-				_temp = (GameObject)Instantiate(_level[3], Vector3.zero, Quaternion.identity);
+				_temp = Instantiate(_level[3], Vector3.zero, Quaternion.identity);
 				RenderSettings.skybox = _46;
 				RenderSettings.fog = false;
 				break;
 			case "5":
-				_temp = (GameObject)Instantiate(_level[4], Vector3.zero, Quaternion.identity);
+				_temp = Instantiate(_level[4], Vector3.zero, Quaternion.identity);
 				RenderSettings.skybox = _58;
 				RenderSettings.fog = false;
 				break;
 			case "6":
-				_temp = (GameObject)Instantiate(_level[5], Vector3.zero, Quaternion.identity);
+				_temp = Instantiate(_level[5], Vector3.zero, Quaternion.identity);
 				RenderSettings.skybox = _46;
 				RenderSettings.fog = false;
 				break;
 			case "7":
-				_temp = (GameObject)Instantiate(_level[6], Vector3.zero, Quaternion.identity);
+				_temp = Instantiate(_level[6], Vector3.zero, Quaternion.identity);
 				RenderSettings.skybox = _12370;
 				RenderSettings.fog = false;
 				break;
 			case "8":
-				_temp = (GameObject)Instantiate(_level[7], Vector3.zero, Quaternion.identity);
+				_temp = Instantiate(_level[7], Vector3.zero, Quaternion.identity);
 				RenderSettings.skybox = _58;
 				RenderSettings.fog = false;
 				break;
 			case "9":
-				_temp = (GameObject)Instantiate(_level[8], Vector3.zero, Quaternion.identity);
+				_temp = Instantiate(_level[8], Vector3.zero, Quaternion.identity);
 				RenderSettings.skybox = _9;
 				RenderSettings.fog = false;
 				break;
 			case "10":
-				_temp = (GameObject)Instantiate(_level[9], Vector3.zero, Quaternion.identity);
+				_temp = Instantiate(_level[9], Vector3.zero, Quaternion.identity);
 				RenderSettings.skybox = _12370;
 				RenderSettings.fog = false;
 				break;

@@ -29,8 +29,8 @@ namespace UnityEngine {
       var go = target as GameObject ?? ((Component)target).gameObject;
       go.transform.root.gameObject.keep = true;
     }
-    public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
-      return Engine.Clone((GameObject)original, position, rotation);
+    public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object {
+      return (T)(Object)Engine.Clone((GameObject)(Object)original, position, rotation);
     }
     public static T FindObjectOfType<T>() where T : Object {
       return Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().FirstOrDefault();

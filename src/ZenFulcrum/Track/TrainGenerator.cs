@@ -10,7 +10,7 @@ namespace ZenFulcrum.Track
 		// Use this for initialization
 		void Awake()
 		{
-			GameObject temp=(GameObject)Instantiate(_TrainPrefab[PlayerPrefs.GetInt("SELECTED_TRAIN")-1],this.transform.position,Quaternion.identity);
+			Instantiate(_TrainPrefab[PlayerPrefs.GetInt("SELECTED_TRAIN")-1],this.transform.position,Quaternion.identity);
 		}
     }
 }
