@@ -365,18 +365,14 @@ public class Dooropen : MonoBehaviour {
 	public void PauseSoundButton(){
 		if (PlayerPrefs.GetString ("SOUND").Contains ("ON")) {
 			PlayerPrefs.SetString ("SOUND", "OFF");
-			Vector3 panelrectvales = _pauseSoundButton.GetComponent<RectTransform> ().localPosition;
-			panelrectvales = new Vector3 (200, 16, 0);
 			sound_on.SetActive (false);
 			sound_off.SetActive (true);
-			_pauseSoundButton.GetComponent<RectTransform> ().localPosition = panelrectvales;
+			_pauseSoundButton.GetComponent<RectTransform> ().localPosition = new Vector3 (200, 16, 0);
 		} else if (PlayerPrefs.GetString ("SOUND").Contains ("OFF")) {
 			PlayerPrefs.SetString ("SOUND", "ON");
-			Vector3 panelrectvales = _pauseSoundButton.GetComponent<RectTransform> ().localPosition;
-			panelrectvales = new Vector3 (140, 16, 0);
 			sound_on.SetActive (true);
 			sound_off.SetActive (false);
-			_pauseSoundButton.GetComponent<RectTransform> ().localPosition = panelrectvales;
+			_pauseSoundButton.GetComponent<RectTransform> ().localPosition = new Vector3 (140, 16, 0);
 		}
 	}
 }

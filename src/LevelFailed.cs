@@ -55,8 +55,7 @@ public class LevelFailed : MonoBehaviour
 				gameObject.transform.root.GetChild(0).GetComponent<Rigidbody>().isKinematic = true;
 				gameObject.transform.root.GetChild(0).GetComponent<TrackCart>().CurrentTrack.brakes.maxForce = 100;
 			  	i = 1;
-			  	BoxCollider[] child = gameObject.transform.root.GetComponentsInChildren<BoxCollider>(); 
-			  	foreach(BoxCollider c in child)
+			  	foreach(BoxCollider c in gameObject.transform.root.GetComponentsInChildren<BoxCollider>())
 			  	{
 			  		c.enabled = false;
 			  	}

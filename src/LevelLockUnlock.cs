@@ -151,7 +151,7 @@ public class LevelLockUnlock : MonoBehaviour
 		if (PlayerPrefs.GetInt("COMPLETED_LEVEL") >= level)
 		{
 			PlayerPrefs.SetInt("SELECTED_LEVEL", level);
-			StartCoroutine(LoadAsynchronously("_Level" + level.ToString()));
+			StartCoroutine(LoadAsynchronously("_Level" + level));
 		}
 
 

@@ -21,8 +21,6 @@ public class NewOrbit : MonoBehaviour
 
     public float cameraSpeed = 1.0f;
 
-    Touch touch;
-
     public float curDist;
     public float lastDist;
     public float pinchSpeed;
@@ -49,10 +47,9 @@ public class NewOrbit : MonoBehaviour
             Touch touch = Input.GetTouch(0);
             if (touch.phase == TouchPhase.Moved)
             {
-                this.touch = Input.GetTouch(0);
                 // A 10 px swipe with xSpeed 250 turns the camera 50 degrees.
-                x += this.touch.deltaPosition.x * xSpeed * 0.02f;
-                y -= this.touch.deltaPosition.y * ySpeed * 0.02f;
+                x += touch.deltaPosition.x * xSpeed * 0.02f;
+                y -= touch.deltaPosition.y * ySpeed * 0.02f;
             }
         }
 

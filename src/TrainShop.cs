@@ -327,7 +327,7 @@ public class TrainShop : MonoBehaviour
 			_storepanel.SetActive(true);
 			_garagePanel.SetActive(false);
 			_allTrain.SetActive(false);
-			_uiController.GetComponent<UIController>().StoreTweenPlayForward();
+			_uiController.StoreTweenPlayForward();
 			Debug.Log("Insufficient Coins");
 		}
 
@@ -386,7 +386,7 @@ public class TrainShop : MonoBehaviour
 			_storepanel.SetActive(true);
 			_garagePanel.SetActive(false);
 			_allTrain.SetActive(false);
-			_uiController.GetComponent<UIController>().StoreTweenPlayForward();
+			_uiController.StoreTweenPlayForward();
 			Debug.Log("Insufficient Coins");
 		}
 
@@ -445,7 +445,7 @@ public class TrainShop : MonoBehaviour
             _storepanel.SetActive(true);
             _garagePanel.SetActive(false);
             _allTrain.SetActive(false);
-            _uiController.GetComponent<UIController>().StoreTweenPlayForward();
+            _uiController.StoreTweenPlayForward();
             Debug.Log("Insufficient Coins");
         }
 
@@ -507,7 +507,7 @@ public class TrainShop : MonoBehaviour
             _storepanel.SetActive(true);
             _garagePanel.SetActive(false);
             _allTrain.SetActive(false);
-            _uiController.GetComponent<UIController>().StoreTweenPlayForward();
+            _uiController.StoreTweenPlayForward();
             Debug.Log("Insufficient Coins");
         }
 
@@ -568,7 +568,7 @@ public class TrainShop : MonoBehaviour
             {
                 _unlockAlltrainButton.SetActive(false);
             }
-            _uiController.GetComponent<UIController>().GarageWatchFiveVideoButton();
+            _uiController.GarageWatchFiveVideoButton();
         }
     }
     public void UnlockTrainCallback(int trainid)

@@ -114,7 +114,6 @@ public class UIController : MonoBehaviour {
     _Cameravec = Camera.main.transform.localPosition;
     _TargetPosGarage = Camera.main.transform.localPosition;
     for (int i = 2; i <= PlayerPrefs.GetInt("COMPLETED_LEVEL"); i++) {
-      var _temp = "loc" + i;
       _lockImage[i - 2].SetActive(false);
     }
     if (_moveValueLevelGrid <= 0) {
@@ -134,7 +133,7 @@ public class UIController : MonoBehaviour {
       if (!success) return;
       profileName.text = Social.localUser.userName;
       garageProfileName.text = Social.localUser.userName;
-      PlayerPrefs.SetString("PROFILE_NAME", Social.localUser.userName.ToString());
+      PlayerPrefs.SetString("PROFILE_NAME", Social.localUser.userName);
       _userName = PlayerPrefs.GetString("PROFILE_NAME");
       StartCoroutine(downloadImg());
     });
@@ -176,7 +175,7 @@ public class UIController : MonoBehaviour {
   void OnAuthenticated(bool success) {
     profileName.text = Social.localUser.userName;
     garageProfileName.text = Social.localUser.userName;
-    PlayerPrefs.SetString("PROFILE_NAME", Social.localUser.userName.ToString());
+    PlayerPrefs.SetString("PROFILE_NAME", Social.localUser.userName);
     _userName = PlayerPrefs.GetString("PROFILE_NAME");
     StartCoroutine(downloadImg());
   }
@@ -316,7 +315,6 @@ public class UIController : MonoBehaviour {
 
   public void OnlockLevelAll() {
     for (int i = 2; i <= PlayerPrefs.GetInt("COMPLETED_LEVEL"); i++) {
-      var _temp = "loc" + i;
       _lockImage[i - 2].SetActive(false);
     }
   }

@@ -109,22 +109,16 @@ public class UIManagerGamePlay : MonoBehaviour
 
         if (PlayerPrefs.GetString("SOUND").Contains("ON"))
         {
-            Vector3 tempPos = _pauseSoundButton.GetComponent<RectTransform>().localPosition;
-            tempPos = new Vector3(140, 16, 0);
-
             sound_on.SetActive(true);
             sound_off.SetActive(false);
-            _pauseSoundButton.GetComponent<RectTransform>().localPosition = tempPos;
+            _pauseSoundButton.GetComponent<RectTransform>().localPosition = new Vector3(140, 16, 0);
 
         }
         else if (PlayerPrefs.GetString("SOUND").Contains("OFF"))
         {
-            Vector3 tempPos = _pauseSoundButton.GetComponent<RectTransform>().localPosition;
-            tempPos = new Vector3(200, 16, 0);
-
             sound_on.SetActive(false);
             sound_off.SetActive(true);
-            _pauseSoundButton.GetComponent<RectTransform>().localPosition = tempPos;
+            _pauseSoundButton.GetComponent<RectTransform>().localPosition = new Vector3(200, 16, 0);
 
         }
 
@@ -341,7 +335,7 @@ public class UIManagerGamePlay : MonoBehaviour
         ButtonSoundManager._buttonSoundMannager.ButtonPlaySound();
         pauseBg.SetActive(false); 
         Time.timeScale = 1;
-        StartCoroutine(LoadAsynchronously(SceneManager.GetActiveScene().name.ToString()));
+        StartCoroutine(LoadAsynchronously(SceneManager.GetActiveScene().name));
 
     }
 
@@ -365,22 +359,16 @@ public class UIManagerGamePlay : MonoBehaviour
         if (PlayerPrefs.GetString("SOUND").Contains("ON"))
         {
             PlayerPrefs.SetString("SOUND", "OFF");
-            Vector3 tempPos = _pauseSoundButton.GetComponent<RectTransform>().localPosition;
-            tempPos = new Vector3(200, 16, 0);
-
             sound_on.SetActive(false);
             sound_off.SetActive(true);
-            _pauseSoundButton.GetComponent<RectTransform>().localPosition = tempPos;
+            _pauseSoundButton.GetComponent<RectTransform>().localPosition = new Vector3(200, 16, 0);
         }
         else if (PlayerPrefs.GetString("SOUND").Contains("OFF"))
         {
             PlayerPrefs.SetString("SOUND", "ON");
-            Vector3 tempPos = _pauseSoundButton.GetComponent<RectTransform>().localPosition;
-            tempPos = new Vector3(140, 16, 0);
-
             sound_on.SetActive(true);
             sound_off.SetActive(false);
-            _pauseSoundButton.GetComponent<RectTransform>().localPosition = tempPos;
+            _pauseSoundButton.GetComponent<RectTransform>().localPosition = new Vector3(140, 16, 0);
 
         }
 
@@ -417,7 +405,7 @@ public class UIManagerGamePlay : MonoBehaviour
             _levelCmpltDistanceValue.text = string.Empty + PlayerPrefs.GetString("TempDistance") + " Km";
         _levelCmpltTimeValue.text = string.Empty + PlayerPrefs.GetString("TempTime") + " sec";
         _levelCmpltXp.text = string.Empty + _givenLevelXP;
-        _levelCmpltCashValue.text = string.Empty + _givenLevelPrizeCash.ToString();
+        _levelCmpltCashValue.text = string.Empty + _givenLevelPrizeCash;
         PlayerPrefs.SetInt("TOTAL_COIN", PlayerPrefs.GetInt("TOTAL_COIN") + _givenLevelPrizeCash);
 
         print("user time==" + _userTime);
@@ -438,7 +426,7 @@ public class UIManagerGamePlay : MonoBehaviour
     public void CashDoubler()
     {
         PlayerPrefs.SetInt("TOTAL_COIN", PlayerPrefs.GetInt("TOTAL_COIN") + _givenLevelPrizeCash);
-        _levelCmpltCashValue.text = string.Empty + (_givenLevelPrizeCash + _givenLevelPrizeCash).ToString();
+        _levelCmpltCashValue.text = string.Empty + (_givenLevelPrizeCash + _givenLevelPrizeCash);
 
     }
 
@@ -598,7 +586,7 @@ public class UIManagerGamePlay : MonoBehaviour
             PlayerPrefs.SetInt("Retry", 0);
         }
         ButtonSoundManager._buttonSoundMannager.ButtonPlaySound();
-        StartCoroutine(LoadAsynchronously(SceneManager.GetActiveScene().name.ToString()));
+        StartCoroutine(LoadAsynchronously(SceneManager.GetActiveScene().name));
     }
 
     //Crashed Panel Show---->Home Button
@@ -713,13 +701,10 @@ public class UIManagerGamePlay : MonoBehaviour
     {
         if (_givenPlayTime >= 1)
         {
-            float minutes; float seconds; 
             _givenPlayTime = _givenPlayTime - 1;
-            minutes = _givenPlayTime;
-            minutes = Mathf.Floor(minutes / 60);
-            string minutes1 = minutes.ToString("00");
-            string seconds1 = (_givenPlayTime % 60).ToString("00");
-            _leveltimer.text = minutes1 + " : " + seconds1;
+            string minutes = Mathf.Floor(_givenPlayTime / 60).ToString("00");
+            string seconds = (_givenPlayTime % 60).ToString("00");
+            _leveltimer.text = minutes + " : " + seconds;
             PlayerPrefs.SetString("Timetime", _leveltimer.text);
         }
         else if (_givenPlayTime < 1)
@@ -753,7 +738,7 @@ public class UIManagerGamePlay : MonoBehaviour
         PlayerPrefs.SetInt("SELECTED_LEVEL", SceneManager.GetActiveScene().buildIndex + 1);
 
 
-        StartCoroutine(LoadAsynchronously("_Level" + PlayerPrefs.GetInt("SELECTED_LEVEL").ToString()));
+        StartCoroutine(LoadAsynchronously("_Level" + PlayerPrefs.GetInt("SELECTED_LEVEL")));
 
     }
 

@@ -47,10 +47,9 @@ namespace ZenFulcrum.Track
 			{
 				case 1:
 				{	
-					Vector3 sped = rrb.velocity;
 					// Only train 1 is driven, and cases 2 to 5 do nothing. Force is added every
 					// frame while speed is below the slider value.
-					if(sped.magnitude < _value)
+					if(rrb.velocity.magnitude < _value)
 					{
 						AppliedForce();
 					}

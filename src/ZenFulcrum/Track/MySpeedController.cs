@@ -288,15 +288,10 @@ public class MySpeedController : MonoBehaviour
 
 
         //SPEED
-        string s;
         // The shown speed is the magnitude rounded to a whole number, then times 10: 2.46 gives
         // "2" and then 20.
-        s = rrb.velocity.magnitude.ToString("0");
-        int x;
-        x = int.Parse(s);
-        x = x * 10;
-        int spe = x;
-        _currentSpeed.text =   ""+ x;
+        int speed = int.Parse(rrb.velocity.magnitude.ToString("0")) * 10;
+        _currentSpeed.text = "" + speed;
 
         //Distance
         _distanceTextvalue.text = (Mathf.Abs(_allTrackCart[0].transform.localPosition.z / 35)).ToString("00.00");
@@ -306,10 +301,9 @@ public class MySpeedController : MonoBehaviour
         _currentXP.text = "" + _uiManagergamePlay._givenLevelXP;
 
         //XP deduct
-        int speed = (int)(rrb.velocity.magnitude * 10);
         // Going over the limit starts a 5-second timer, and IsInvoking stops it restarting each
         // frame. Dropping back to the limit or below cancels it.
-        if (SpeedManager._currentSpeedLimit < spe)
+        if (SpeedManager._currentSpeedLimit < speed)
         {
             Debug.Log("Speed out of Limit");
             if (!IsInvoking("DeductXp") && SpeedManager._previousSpeedLimit != SpeedManager._currentSpeedLimit
@@ -323,7 +317,7 @@ public class MySpeedController : MonoBehaviour
                 }
             }
         }
-        else if (SpeedManager._currentSpeedLimit >= spe)
+        else if (SpeedManager._currentSpeedLimit >= speed)
         {
             CancelInvoke("DeductXp");
         }
@@ -350,12 +344,9 @@ public class MySpeedController : MonoBehaviour
 
     public void IncreaseAccTargetSpeedInReverse()
     {
-
-        float aaaa = 1.5f;
-
         foreach (Track track in _allTrack)
         {
-            track.acceleration.targetSpeed += Time.deltaTime * aaaa;
+            track.acceleration.targetSpeed += Time.deltaTime * 1.5f;
         }
     }
     
