@@ -35,7 +35,7 @@ public class DoorOut : MonoBehaviour
 	bool movement5 ;
 	bool movement6 ;
 	float countdown;
-	float countdown1;
+	float passengerCountdown;
 	
 	//Train 2
 	public TweenPosition tweenOpenDoor2_1 ;	
@@ -150,9 +150,9 @@ public class DoorOut : MonoBehaviour
 		
 		if(movement1)
 		{
-			countdown1 += 1f * Time.deltaTime;
+			passengerCountdown += 1f * Time.deltaTime;
 			
-			if(countdown1 > 4.0f)
+			if(passengerCountdown > 4.0f)
 			{
 				SittingPass1_1.SetActive(false);
 				passangerOutMsg.SetActive(true);
@@ -170,9 +170,9 @@ public class DoorOut : MonoBehaviour
 		}
 		if(movement2)
 		{
-			countdown1 += 1f * Time.deltaTime;
+			passengerCountdown += 1f * Time.deltaTime;
 			
-			if(countdown1 > 4.0f)
+			if(passengerCountdown > 4.0f)
 			{
 				SittingPass2_1.SetActive(false);
 				passangerOutMsg.SetActive(true);
@@ -191,9 +191,9 @@ public class DoorOut : MonoBehaviour
 	
 		if(movement3)
 		{
-			countdown1 += 1f * Time.deltaTime;
+			passengerCountdown += 1f * Time.deltaTime;
 			
-			if(countdown1 > 4.0f)
+			if(passengerCountdown > 4.0f)
 			{
 				SittingPass3_1.SetActive(false);
 				passangerOutMsg.SetActive(true);
@@ -210,9 +210,9 @@ public class DoorOut : MonoBehaviour
 		}
 		if(movement4)
 		{
-			countdown1 += 1f * Time.deltaTime;
+			passengerCountdown += 1f * Time.deltaTime;
 			
-			if(countdown1 > 4.0f)
+			if(passengerCountdown > 4.0f)
 			{
 				SittingPass4_1.SetActive(false);
 				passangerOutMsg.SetActive(true);
@@ -230,9 +230,9 @@ public class DoorOut : MonoBehaviour
 		}
 		if(movement5)
 		{
-			countdown1 += 1f * Time.deltaTime;
+			passengerCountdown += 1f * Time.deltaTime;
 			
-			if(countdown1 > 4.0f)
+			if(passengerCountdown > 4.0f)
 			{
 				SittingPass5.SetActive(false);
 				passangerOutMsg.SetActive(true);
@@ -249,9 +249,9 @@ public class DoorOut : MonoBehaviour
 		}
 		if(movement6)
 		{
-			countdown1 += 1f * Time.deltaTime;
+			passengerCountdown += 1f * Time.deltaTime;
 			
-			if(countdown1 > 4.0f)
+			if(passengerCountdown > 4.0f)
 			{
 				SittingPass6.SetActive(false);
 				passangerOutMsg.SetActive(true);

@@ -5,7 +5,7 @@ public class LevelComplete : MonoBehaviour
 {
 	public static bool _levelCompleted;
 	public UIManagerGamePlay _UiManagergamePlay;
-	private GameObject Temp;
+	private GameObject _stoppedEngine;
 	public  LevelComplete()
 	{
 		
@@ -49,7 +49,7 @@ public class LevelComplete : MonoBehaviour
 					if(DoorOut.showingrest)
 					{
 					    Invoke("InvokeCalling",0.5f);
-					    Temp = coll.gameObject;
+					    _stoppedEngine = coll.gameObject;
 
 					    print("level complete");
 				    }

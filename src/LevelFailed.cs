@@ -6,14 +6,14 @@ public class LevelFailed : MonoBehaviour
 {
 	public static bool _levelFail;
 	public UIManagerGamePlay _UiManagergamePlay;
-	private GameObject _temp;
-	private int i;
+	private GameObject _crashedPart;
+	private int _aiTrainCrashed;
 	private FailPointSound _failPointSound;
 	
 	// Use this for initialization
 	void Start () 
 	{
-		i = 0;
+		_aiTrainCrashed = 0;
 		_levelFail = false;
 		_UiManagergamePlay = GameObject.Find("UI Manager GamePlay").GetComponent<UIManagerGamePlay>();
 		_failPointSound = GameObject.Find("FailSoundPoint").GetComponent<FailPointSound>();
@@ -43,18 +43,18 @@ public class LevelFailed : MonoBehaviour
 				Invoke("InvokeCallingCrashFail",0);		
 			
 			  	  _UiManagergamePlay.GetCrashObject(this.gameObject);
-			  _temp = coll.gameObject;
+			  _crashedPart = coll.gameObject;
 			  Handheld.Vibrate();
 			  _failPointSound.FailedSound();
 
 			  // For an AI train, this freezes it with full brakes, turns off its box colliders so
-			  // no further hits register, and sets i so it can be respawned.
+			  // no further hits register, and sets _aiTrainCrashed so it can be respawned.
 			  if(gameObject.transform.root.tag == "ai_train")
 			  {
 				// Expects the root's first child to carry the rigidbody and TrackCart.
 				gameObject.transform.root.GetChild(0).GetComponent<Rigidbody>().isKinematic = true;
 				gameObject.transform.root.GetChild(0).GetComponent<TrackCart>().CurrentTrack.brakes.maxForce = 100;
-			  	i = 1;
+			  	_aiTrainCrashed = 1;
 			  	foreach(BoxCollider c in gameObject.transform.root.GetComponentsInChildren<BoxCollider>())
 			  	{
 			  		c.enabled = false;
@@ -79,9 +79,9 @@ public class LevelFailed : MonoBehaviour
 
 	 public void ConstraintNone()
 	{
-      // _temp holds the last player part that crashed here and is null until a crash is
+      // _crashedPart holds the last player part that crashed here and is null until a crash is
       // registered.
-      _temp.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None ;
+      _crashedPart.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None ;
 	}
 
 	/// <summary>
@@ -90,7 +90,7 @@ public class LevelFailed : MonoBehaviour
 	/// </summary>
 	public void RespawnBackAIandPlayerTrain()
 	{
-		if((gameObject.transform.root.tag == "ai_train" && i == 1))
+		if((gameObject.transform.root.tag == "ai_train" && _aiTrainCrashed == 1))
 		{		
 			gameObject.transform.root.GetChild(0).GetComponent<TrackCart>().CurrentTrack.brakes.maxForce = 0;	
 			gameObject.transform.root.GetChild(0).GetComponent<Rigidbody>().isKinematic = false;

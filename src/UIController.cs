@@ -241,9 +241,9 @@ public class UIController : MonoBehaviour {
     versiontext.text = Application.version;
 
     if (DelayCall_MenuGarageButton == true) {
-      timer += 1 * Time.deltaTime;
-      print("timer" + timer);
-      if (timer >= 0.4f) {
+      garageTimer += 1 * Time.deltaTime;
+      print("timer" + garageTimer);
+      if (garageTimer >= 0.4f) {
         ButtonSoundManager._buttonSoundMannager.ButtonPlaySound();
         _MainMenuPanel.SetActive(false);
         _GaragePanel.SetActive(true);
@@ -251,19 +251,19 @@ public class UIController : MonoBehaviour {
         SelectedTrainShow();
         GarageTweenPlayForward();
         MenuTweenReset();
-        timer = 0;
+        garageTimer = 0;
         DelayCall_MenuGarageButton = false;
       }
     }
     if (DelayCall_MenuExitButton == true) {
-      timer1 += 1 * Time.deltaTime;
-      if (timer1 >= 0.4f) {
+      exitTimer += 1 * Time.deltaTime;
+      if (exitTimer >= 0.4f) {
         _MainMenuPanel.SetActive(false);
         _exitPanel.SetActive(true);
         MenuTweenReset();
         _allTrain.SetActive(false);
         ButtonSoundManager._buttonSoundMannager.ButtonPlaySound();
-        timer1 = 0;
+        exitTimer = 0;
         DelayCall_MenuExitButton = false;
       }
     }
@@ -675,7 +675,7 @@ public class UIController : MonoBehaviour {
   }
   bool AboutInfo;
   bool DelayCall_MenuGarageButton, DelayCall_MenuExitButton;
-  float timer, timer1;
+  float garageTimer, exitTimer;
   public void SelectedTrainShow() {
     switch (PlayerPrefs.GetInt("SELECTED_TRAIN")) {
     case 1:

@@ -68,7 +68,7 @@ public class UIManagerGamePlay : MonoBehaviour
 
     //===========Asyn operation for loading===//
     AsyncOperation ao;
-    GameObject _temp;
+    GameObject _crashObject;
     public float _userTime;
 
     //========Level Completed Panel Values-=========//
@@ -559,10 +559,10 @@ public class UIManagerGamePlay : MonoBehaviour
         Invoke("InvokeStopRespwanreverse", 3f);
 
         InvokeRepeating("TimerStart", 0f, 1.0f);
-        if (_temp != null)
+        if (_crashObject != null)
         {
-            _temp.GetComponent<LevelFailed>().RespawnBackAIandPlayerTrain();
-            _temp.GetComponent<LevelFailed>().OwnTrainGoBakFast();
+            _crashObject.GetComponent<LevelFailed>().RespawnBackAIandPlayerTrain();
+            _crashObject.GetComponent<LevelFailed>().OwnTrainGoBakFast();
         }
 
         LevelFailed._levelFail = false;
@@ -761,7 +761,7 @@ public class UIManagerGamePlay : MonoBehaviour
 
     public void GetCrashObject(GameObject obj)
     {
-        _temp = obj;
+        _crashObject = obj;
     }
 
 

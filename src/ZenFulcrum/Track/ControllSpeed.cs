@@ -21,7 +21,7 @@ namespace ZenFulcrum.Track
 		public Vector3 acc;
 		public Vector3 Velo;
 		public Vector3 LastVelo;
-		private Rigidbody rrb;
+		private Rigidbody _cartRigidbody;
 		public float _temp;
 		public float force;
 	    public float t;
@@ -36,7 +36,7 @@ namespace ZenFulcrum.Track
 			_decreaseRate = 2f;
 			// Only the first cart's rigidbody drives the force and the readouts. An empty
 			// _allTrackCart throws here.
-			rrb = _allTrackCart[0].GetComponent<Rigidbody>();
+			_cartRigidbody = _allTrackCart[0].GetComponent<Rigidbody>();
 		}
 		
 		// Update is called once per frame
@@ -49,7 +49,7 @@ namespace ZenFulcrum.Track
 				{	
 					// Only train 1 is driven, and cases 2 to 5 do nothing. Force is added every
 					// frame while speed is below the slider value.
-					if(rrb.velocity.magnitude < _value)
+					if(_cartRigidbody.velocity.magnitude < _value)
 					{
 						AppliedForce();
 					}
@@ -73,16 +73,16 @@ namespace ZenFulcrum.Track
 				break;
 			}
 			
-			_SpeedText.text = "Velo : "+rrb.velocity.magnitude.ToString("0");
+			_SpeedText.text = "Velo : "+_cartRigidbody.velocity.magnitude.ToString("0");
 
 			// Velocity change since the previous Update divided by fixedDeltaTime, for example a
 			// change of 0.5 over 0.02 gives 25.
-			acc = (rrb.velocity-LastVelo) / Time.fixedDeltaTime;
-			LastVelo = rrb.velocity;
+			acc = (_cartRigidbody.velocity-LastVelo) / Time.fixedDeltaTime;
+			LastVelo = _cartRigidbody.velocity;
 			
 			_temp = acc.magnitude;
 			// Mass times acceleration, for example mass 1000 at 25 gives 25000.
-			force = (acc * rrb.mass).magnitude;
+			force = (acc * _cartRigidbody.mass).magnitude;
 			_ForceText.text = "Force : "+force.ToString("0");
 			_AccText.text = "Acc : "+_temp.ToString("0");
 		}
@@ -114,7 +114,7 @@ namespace ZenFulcrum.Track
 			// t grows while the speed stays below the slider and is reset once it is reached, so
 			// after 2 seconds below it each frame adds 2 along the cart's heading.
 			t+= Time.deltaTime;
-			rrb.AddForce(rrb.transform.forward * t,ForceMode.Impulse);
+			_cartRigidbody.AddForce(_cartRigidbody.transform.forward * t,ForceMode.Impulse);
 		}
 	}
 }

@@ -13,11 +13,11 @@ namespace ZenFulcrum.Track
 			public GameObject _turningSignal;
 			public Material _lightONTurnMat;
 			public Material _lightOFFTurnMat;
-			private int i;
+			private int _blinkState;
 	// Use this for initialization
 		void Start () 
 		{
-			i = 0;
+			_blinkState = 0;
 			// Needs an object named "TrainSwitch" in the scene.
 			_TrainSwitch = GameObject.Find("TrainSwitch").GetComponent<TrainSwitch>();
 		}
@@ -62,15 +62,15 @@ namespace ZenFulcrum.Track
 	}
 	public void TurningSignalLightOn()
 	{
-		if(i == 0)
+		if(_blinkState == 0)
 		{
 			_turningSignal.GetComponent<MeshRenderer>().material = _lightONTurnMat;
-			i = 1;
+			_blinkState = 1;
 		}
-		else if(i == 1)
+		else if(_blinkState == 1)
 		{
 			_turningSignal.GetComponent<MeshRenderer>().material = _lightOFFTurnMat;
-			i = 0;
+			_blinkState = 0;
 		}
 	}
 

@@ -36,7 +36,7 @@ public class MySpeedController : MonoBehaviour
     public Vector3 acc, Velo , LastVelo;
     public float _temp;
 
-    private Rigidbody rrb;
+    private Rigidbody _cartRigidbody;
     public float force;
 
 
@@ -94,7 +94,7 @@ public class MySpeedController : MonoBehaviour
         }
 
         // Speed, distance and stop checks use only the first cart's rigidbody.
-        rrb = _allTrackCart[0].GetComponent<Rigidbody>();
+        _cartRigidbody = _allTrackCart[0].GetComponent<Rigidbody>();
 
         // Clears the first cart's velocity once, 5 seconds after start.
         StartCoroutine("ZeroVelo");
@@ -107,7 +107,7 @@ public class MySpeedController : MonoBehaviour
     IEnumerator ZeroVelo()
     {
         yield return new WaitForSeconds(5);
-        rrb.velocity = Vector3.zero;
+        _cartRigidbody.velocity = Vector3.zero;
     }
 
          // Update is called once per frame
@@ -120,7 +120,7 @@ public class MySpeedController : MonoBehaviour
     {
         // The slider comes back only once the cart is fully still. It is then reset to 3 for
         // forward or 2 for backward, and power brake is cleared.
-        if (!_mySlider.enabled && rrb.velocity == Vector3.zero)
+        if (!_mySlider.enabled && _cartRigidbody.velocity == Vector3.zero)
         {
 
             _mySlider.enabled = true;
@@ -208,9 +208,9 @@ public class MySpeedController : MonoBehaviour
 
 
         //Decrease Velocity
-        if (rrb.velocity.magnitude > _value)
+        if (_cartRigidbody.velocity.magnitude > _value)
         {
-            if (rrb.velocity.magnitude != 0)
+            if (_cartRigidbody.velocity.magnitude != 0)
             {
                 DecreaseVelocity();
             }
@@ -222,7 +222,7 @@ public class MySpeedController : MonoBehaviour
 
             float sliderV = _mySlider.value;
 
-            if(rrb.velocity == Vector3.zero)
+            if(_cartRigidbody.velocity == Vector3.zero)
             {
                 print("zero");
                 // A full stop clears the brakes and sets breakforceZero. Once it is set, target
@@ -256,9 +256,9 @@ public class MySpeedController : MonoBehaviour
                         track.acceleration.targetSpeed -= _decreaseRate * Time.deltaTime;
                     }
 
-                    if (rrb.velocity.magnitude > _value)
+                    if (_cartRigidbody.velocity.magnitude > _value)
                     {
-                        if (rrb.velocity.magnitude != 0)
+                        if (_cartRigidbody.velocity.magnitude != 0)
                         {
                             DecreaseVelocity();
                         }
@@ -290,7 +290,7 @@ public class MySpeedController : MonoBehaviour
         //SPEED
         // The shown speed is the magnitude rounded to a whole number, then times 10: 2.46 gives
         // "2" and then 20.
-        int speed = int.Parse(rrb.velocity.magnitude.ToString("0")) * 10;
+        int speed = int.Parse(_cartRigidbody.velocity.magnitude.ToString("0")) * 10;
         _currentSpeed.text = "" + speed;
 
         //Distance
