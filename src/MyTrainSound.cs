@@ -69,7 +69,7 @@ public class MyTrainSound : MonoBehaviour {
 			{
 				SoundSelection(4); // using _audioclip no.16
 			}
-			else if(_magnitude >= 16.0f && _magnitude <= 20.0f)
+			else if(_magnitude >= 16.0f && _magnitude <= MaxSpeed)
 			{
 				SoundSelection(5); // using _audioclip no.20
 			}
