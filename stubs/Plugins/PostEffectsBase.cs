@@ -6,11 +6,11 @@ namespace UnityStandardAssets.ImageEffects {
     public virtual bool CheckResources() { return isSupported; }
     protected bool CheckSupport(bool needDepth) { isSupported = true; return true; }
     protected void ReportAutoDisable() { }
-    protected UnityEngine.Material CheckShaderAndCreateMaterial(UnityEngine.Shader s, UnityEngine.Material m2Create) {
-      if (s == null) { enabled = false; return null; }
-      if (s.isSupported && m2Create && m2Create.shader == s) return m2Create;
-      if (!s.isSupported) { isSupported = false; return null; }
-      return new UnityEngine.Material(s) { name = "portal material" };
+    protected UnityEngine.Material CheckShaderAndCreateMaterial(UnityEngine.Shader shader, UnityEngine.Material material) {
+      if (shader == null) { enabled = false; return null; }
+      if (shader.isSupported && material && material.shader == shader) return material;
+      if (!shader.isSupported) { isSupported = false; return null; }
+      return new UnityEngine.Material(shader) { name = "portal material" };
     }
   }
 }
