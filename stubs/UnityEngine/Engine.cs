@@ -160,13 +160,13 @@ namespace UnityEngine {
       }
     }
 
-    static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+    static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
     static MethodInfo Find(Type type, string name, int arguments) {
-      if (methods.TryGetValue((type, name), out var found)) return found;
+      if (methods.TryGetValue((type, name, arguments), out var found)) return found;
       for (var t = type; t != null && found == null; t = t.BaseType)
         found = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
           .FirstOrDefault(m => m.Name == name && m.GetParameters().Length <= arguments);
-      return methods[(type, name)] = found;
+      return methods[(type, name, arguments)] = found;
     }
 
     /// <summary>Calls a method by name, as Unity's messages, Invoke and SendMessage do.</summary>
